@@ -1,0 +1,24 @@
+using GameObjects.GameManager;
+using GameObjects.GameRules;
+using QuizGameFramework.GameManagers;
+using TheColourQuiz.GameObjects.QuestionAnswers;
+using TheColourQuiz.GameRules;
+using TheMaskQuiz.GameLoaders;
+
+namespace TheColourQuiz.GameManagers
+{
+    public class Colour_EndGameManager : EndGameManager
+    {
+        public override void EndGame()
+        {
+            if (QuizGameManager.TopScore < QuizGameManager.TotalScore)
+            {
+                HighScoreLoader.UpdateScoresFile(QuizGameManager.TotalScore);
+                QuizGameManager.TopScore = QuizGameManager.TotalScore;
+            }
+
+            GameRuleManager.RemoveAllBeforeUpateRuleRequested = true;
+            GameRuleManager.AddAfterUpdateRule(new Rule_LevelIsComplete(SharedValues.Players[0]));
+        }
+    }
+}

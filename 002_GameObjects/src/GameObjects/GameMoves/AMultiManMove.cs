@@ -1,0 +1,9 @@
+namespace GameObjects.GameMoves
+{
+    public abstract class AMultiManMove : AMove
+    {
+
+        public AMultiManMove(string name) : base(name) { }
+
+    }
+}

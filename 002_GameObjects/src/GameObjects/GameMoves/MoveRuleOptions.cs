@@ -1,0 +1,15 @@
+using Microsoft.Xna.Framework;
+
+
+namespace GameObjects.GameMoves {
+  public enum MoveRuleOptions {
+    MoveX,
+    MoveY,
+    MoveUntilReachRingY,
+    MoveUntilReachHeightY,
+    MoveUntilReachOutsideFloorY,
+    MoveUntilReachLengthX,
+    MoveUntilReachXLoc,
+    MoveUntilReachYLoc,
+  }
+}

@@ -1,0 +1,13 @@
+namespace GameObjects.GameMoves
+{
+    public class SingleManMove : AMove
+    {
+        public SingleManMove(string name)
+            : base(name)
+        {
+           
+        }
+
+        
+    }
+}

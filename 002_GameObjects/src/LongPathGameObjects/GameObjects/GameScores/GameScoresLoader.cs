@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using GameObjects.GameLoaders;
+
+namespace GameObjects.GameScores
+{
+    public static class GameScoresLoader
+    {
+        private static string ScoreBoardFileName = "Scoreboard.txt";
+        // dictionary with level number and best score
+        public static Dictionary<int, int> BestLevelScores = new Dictionary<int, int>();
+
+        public static void LoadScoresFromFile()
+        {
+            Dictionary<int,string> values = TextFileLoader.ReadTextFileTo_LineNum_String(ScoreBoardFileName, true);
+
+            int count = values.Count();
+
+            if (values != null)
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    try
+                    {
+                        if (BestLevelScores.ContainsKey(i + 1))
+                        {
+                            BestLevelScores[i + 1] = Convert.ToInt32(values[i]);
+                        }
+                        else
+                        {
+                            BestLevelScores.Add((i + 1), Convert.ToInt32(values[i]));
+                        }
+                    }
+                    catch
+                    { }
+                }
+            }
+        }
+
+        public static void UpdateScoresFile(int level, int levelScore)
+        {
+            TextFileLoader.CreateFile(ScoreBoardFileName, true);
+
+            if (BestLevelScores.Keys.Contains(level))
+            {
+                BestLevelScores[level] = levelScore;
+            }
+            else
+            {
+                BestLevelScores.Add(level, levelScore);
+            }
+
+            int count = BestLevelScores.Count();
+
+            string[] values = new string[count];
+
+            for (int i = 0; i < count; i++)
+            {
+                values[i] = BestLevelScores[i + 1].ToString();
+            }
+
+            TextFileLoader.WriteToFile(ScoreBoardFileName, values);
+            LoadScoresFromFile();
+        }
+    }
+}

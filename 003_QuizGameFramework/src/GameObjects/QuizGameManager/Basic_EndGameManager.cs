@@ -1,0 +1,6 @@
+namespace QuizGameFramework.GameManagers
+{
+    public class Basic_EndGameManager : EndGameManager
+    {
+    }
+}

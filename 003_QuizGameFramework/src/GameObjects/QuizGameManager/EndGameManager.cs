@@ -1,0 +1,14 @@
+using GameObjects.GameScreens;
+
+namespace QuizGameFramework.GameManagers
+{
+    public abstract class EndGameManager
+    {
+        public virtual void EndGame()
+        {
+            GameScreenManager.ChangeScreen(GameScreenManager.ReturnToScreen);
+        }
+
+
+    }
+}
