@@ -4,7 +4,6 @@ using System.Linq;
 using GameObjects.GameGraphics;
 using GameObjects.GamePlayers;
 using GameObjects.GamePlayers.GamePad;
-using GameObjects.GameMachines.KeyMachines;
 using GameObjects.GameManager;
 using GameObjects.GameScreens;
 using GameObjects.GameScreens.ScreenTransitions;

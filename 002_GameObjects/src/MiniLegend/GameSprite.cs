@@ -5,12 +5,9 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using GameObjects.GameManager;
-using GameObjects.Level;
-using GameObjects.GameObjects;
 using GameObjects.GameGraphics;
 
 namespace GameObjects.GameGraphics
@@ -315,7 +312,7 @@ namespace GameObjects.GameGraphics
             else
             { ModifySpriteSize(x, y); }
         }
-        private void ModifySpriteSize(int x, int y)
+        public void ModifySpriteSize(int x, int y)
         {
             _position.Width += x;
             _position.Y = GetNewPosY(_position.Height + y);

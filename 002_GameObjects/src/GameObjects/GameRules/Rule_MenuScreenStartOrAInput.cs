@@ -6,36 +6,8 @@ using GameObjects.GameManager;
 using GameObjects.GamePlayers;
 using GameObjects.GamePlayers.GamePad;
 using GameObjects.GameScreens;
-using GameObjects.GameItems.GameEntity;
 using GameObjects.GameScreens.ScreenTransitions;
 using GameObjects.GameItems;
-using GameObjects.GameItems.GameEntity.EntityBodies;
-using GameObjects.GameItems.GameEntity.EntityComponents;
-using GameObjects.GameItems.GameEntity.EntityOrientations;
-using GameObjects.GameItems.GameEntity.EntitySenses;
-using GameObjects.GameItems.GameEntity.EntityCommands;
-using GameObjects.GameItems.GameEntity.EntitySenses.VisionCone.VisionBlockEntity;
-using GameObjects.GameItems.GameEntity.EntitySenses.VisionCone.VisionSeenEntity;
-using GameObjects.GameItems.GameEntity.EntitySenses.VisionCone.VisionConeEntity.VisionConeBucket;
-using GameObjects.GameItems.GameEntity.EntitySenses.VisionCone.VisionConeEntity;
-using GameObjects.GameItems.GameEntity.EntitySenses.VisionCone;
-using GameObjects.GameItems.GameEntity.EntitySenses.HearingCircle;
-using GameObjects.GameItems.GameEntity.EntitySenses.GameSmell;
-using GameObjects.GameItems.GameEntity.EntityMemory;
-using GameObjects.GameItems.GameEntity.EntityMemory.EntityKnowledge.EntityArea;
-using GameObjects.GameItems.GameEntity.EntityMemory.EntityKnowledge.EntityKnowledgeRel.EntityAction;
-using GameObjects.GameItems.GameEntity.EntityMemory.EntityKnowledge.EntityKnowledgeRel.EntityObject;
-using GameObjects.GameItems.GameEntity.EntityMemory.EntityKnowledge.EntityKnowledgeRel.EntityObject.GameNavigation;
-using GameObjects.GameItems.GameEntity.EntityMemory.EntityKnowledge.EntityObjective;
-using GameObjects.GameItems.GameEntity.EntityMemory.EntityKnowledge.EntityObjective.Objectives;
-using GameObjects.GameItems.GameEntity.EntityMemory.EntityKnowledge.EntityObjective.Objectives.Activities;
-using GameObjects.GameItems.GameEntity.EntityMemory.EntityKnowledge.EntityObjective.Objectives.Activities.ActivityConditions;
-using GameObjects.GameItems.GameEntity.EntityMemory.EntityKnowledge.EntityObjective.Objectives.ActionRules;
-using GameObjects.GameItems.GameEntity.EntityMemory.EntityKnowledge.EntityRank;
-using GameObjects.GameItems.GameEntity.EntityMemory.EntityKnowledge.EntityRank.MilitaryRanking;
-using GameObjects.GameItems.GameEntity.EntityMemory.EntityKnowledge.EntitySkill;
-using GameObjects.GameItems.GameEntity.EntityMemory.EntityKnowledge.EntityThinking;
-using GameObjects.GameItems.GameEntity.EntityPhysics;
 
 namespace GameObjects.GameRules
 {

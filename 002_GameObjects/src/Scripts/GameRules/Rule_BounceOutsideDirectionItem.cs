@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
-using GameObjects.GameProjectiles;
-using GameObjects.GameEnemies;
 using GameObjects.GameItems;
 using GameObjects.GameScreens;
 using GameObjects.GameSounds;

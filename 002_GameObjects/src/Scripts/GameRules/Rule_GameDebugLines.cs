@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using GameObjects.GamePlayers.GamePad;
-using GameObjects.GameProjectiles;
-using GameObjects.GameEnemies;
 using GameObjects.GameItems;
 using GameObjects.GameSounds;
 using GameObjects.GameGraphics;

@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using GameObjects.GameInput;
 using GameObjects.GameGraphics;
 using GameObjects.GameManager;
 

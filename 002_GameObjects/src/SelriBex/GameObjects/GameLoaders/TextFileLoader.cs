@@ -1,4 +1,3 @@
-using GameObjects.GameDataTypes;
 using GameObjects.GameManager;
 using System;
 using System.Collections.Generic;

@@ -51,7 +51,7 @@ namespace GameObjects.GameScreens
             GameRuleManager.ActionAllAfterUpdateRules();
 
             // Reset the game pad input - prevents double triggers of the back button
-            GameManager.ResetGamePadInput();
+            GameManagers.GameManager.ResetGamePadInput();
         }
 
         /// <summary>

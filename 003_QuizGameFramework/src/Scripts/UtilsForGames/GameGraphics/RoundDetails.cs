@@ -2,11 +2,7 @@ using Microsoft.Xna.Framework;
 using GameObjects.GameGraphics;
 using GameObjects.GamePlayers;
 using QuizGameFramework.GameManagers;
-using GameObjects.UIHelper;
 using QuizGameFramework.GameGraphics;
-using UtilsForGames.GameGraphics;
-using GameObjects.GameGraphics.GameButtons;
-using UtilsForGames.GameAudio;
 using GameObjects.GameManager;
 
 

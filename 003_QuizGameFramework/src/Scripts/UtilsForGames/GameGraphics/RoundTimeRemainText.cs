@@ -2,9 +2,7 @@ using Microsoft.Xna.Framework;
 using GameObjects.GameGraphics;
 using GameObjects.GamePlayers;
 using QuizGameFramework.GameManagers;
-using GameObjects.UIHelper;
 using QuizGameFramework.GameGraphics;
-using GameObjects.GameHelper;
 using GameObjects.GameManager;
 
 namespace QuizGameFramework.GameGraphics

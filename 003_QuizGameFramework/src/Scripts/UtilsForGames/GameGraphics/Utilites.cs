@@ -1,17 +1,7 @@
 using GameObjects.GameGraphics;
-using GameObjects.GameGraphics.SpecificGraphics;
 using Microsoft.Xna.Framework;
-using GameObjects.GamePlayers.GamePad.GamePadButtons.GamePadButtonsDPad;
 using Microsoft.Xna.Framework.Input;
-using GameObjects.GameMusic;
-using GameObjects.GameAudio;
-using GameObjects.GamePlayers.GamePad.GamePadButtons;
 using QuizGameFramework.GameManagers;
-using UtilsForGames.GameScenes;
-using GameObjects.GameScene;
-using GameObjects.GameHelper.Helpers.GameActivities;
-using GameObjects.GameHelper;
-using GameObjects.UIHelper;
 using GameObjects.GameManager;
 
 namespace QuizGameFramework.GameGraphics

@@ -1,4 +1,4 @@
-using GameObjects.GameGraphics.GameColors;
+using static GameObjects.GameGraphics.GameColors;
 using QuizGameFramework.GameObjects;
 using QuizGameFramework.GameObjects.Questions;
 using System;

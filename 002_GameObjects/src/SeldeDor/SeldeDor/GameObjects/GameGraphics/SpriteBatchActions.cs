@@ -5,13 +5,9 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using GameObjects.GameControllers;
 using GameObjects.GameManager;
 using GameObjects.GamePlayers;
 using GameObjects.GameStates;
-using GameLogic;
-using UtilsLibrary;
-using Events;
 
 namespace GameObjects.GameGraphics
 {
