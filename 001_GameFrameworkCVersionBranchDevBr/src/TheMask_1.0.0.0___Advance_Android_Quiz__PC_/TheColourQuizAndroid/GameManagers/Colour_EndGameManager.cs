@@ -18,7 +18,7 @@ namespace TheColourQuiz.GameManagers
             }
 
             GameRuleManager.RemoveAllBeforeUpateRuleRequested = true;
-            GameRuleManager.AddAfterUpdateRule(new Rule_LevelIsComplete(SharedValues.Players[0]));
+            GameRuleManager.AddAfterUpdateRule(new GameRules.Rule_LevelIsComplete(SharedValues.Players[0]));
         }
     }
 }

@@ -75,7 +75,7 @@ namespace QuizGameFramework.GameScreens
             QuizRound round = new QuizRound();
             round.RoundNumber = 1;
             round.RoundTimeLimit = new TimeSpan(0, 0, 90);
-            round.AnswerFormat = AnswerFormat.colourBox;
+            round.AnswerFormat = AnswerFormat.MULTPLE_CHOICE_ANSWERS;
             round.QuestionCorrectScoreAddition = 10;
             round.QuestionWrongScoreReduction = 20;
 

@@ -36,7 +36,7 @@ namespace QuizGameFramework.GameScreens
             base.Initialize();
 
             //makes the title screen clickable, to start the quizz
-            GamePlayerTouchBoxes.SetTouchBox(this.background, new List<GamePadButton>() { GamePadButton.Enter });
+            GamePlayerTouchBoxes.SetTouchBox(this.background, new List<GamePadButton>() { GamePadButton.START });
 
             QuizGameManager.TopScore = HighScoreLoader.GetScoreFromFile();
             topScoreText = new GameText("High Score:" + QuizGameManager.TopScore, 100, SharedValues.WindowHeight - 50, QuizGameManager.QuestionFont, Color.Black, true);

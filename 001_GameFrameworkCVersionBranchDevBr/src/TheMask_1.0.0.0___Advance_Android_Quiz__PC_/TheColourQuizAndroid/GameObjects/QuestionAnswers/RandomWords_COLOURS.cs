@@ -10,7 +10,7 @@ namespace TheColourQuiz.GameObjects.QuestionAnswers
     public static class RandomWords_COLOURS
     {
 
-        public static QuestionTopic questionTopic = QuestionTopic.Colours;
+        public static QuestionTopic questionTopic = QuestionTopic.COLOURS;
 
         public static void AddRandomWords()
         {

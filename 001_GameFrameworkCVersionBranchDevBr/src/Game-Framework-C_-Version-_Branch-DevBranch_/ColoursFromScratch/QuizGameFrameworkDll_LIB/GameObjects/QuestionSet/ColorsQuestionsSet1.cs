@@ -14,7 +14,7 @@ namespace QuizGameFramework.GameObjects.QuestionSet
         {
             TheColourQuiz.GameObjects.QuestionAnswers.RandomWords_COLOURS.AddRandomWords();
 
-            List<QuestionTopic> questionTopics = new List<QuestionTopic>() { QuestionTopic.RandomWord };
+            List<QuestionTopic> questionTopics = new List<QuestionTopic>() { QuestionTopic.COLOURS };
             
             List<String> allColours = GameColors.GameColorList.Keys.ToList();
             List<Question> questions = new List<Question>();

@@ -27,8 +27,8 @@ namespace QuizGameFramework.GameScreens.QuizGameFrameworkTitleScreens
         {
             QuizRound round = new QuizRound();
 
-            round.AnswerFormat = AnswerFormat.colourBox;
-            round.QuestionTopic = QuestionTopic.FootBallers;
+            round.AnswerFormat = AnswerFormat.MULTPLE_CHOICE_ANSWERS;
+            round.QuestionTopic = QuestionTopic.FOOTBALL_PLAYERS;
             round.NumberOfQuestionsToAsk = 10;
             round.QuestionCorrectScoreAddition = 1;
             round.QuestionFormat = null;

@@ -39,6 +39,7 @@ namespace QuizGameFramework.GameObjects.Questions
         SONG_NAMES,
         SHOPPING_ITEMS,
         FOOD_ITEMS,
-        JUICE_ITEMS
+        JUICE_ITEMS,
+        ColourCodes
     }
 }

@@ -10,6 +10,7 @@ namespace QuizGameFramework.GameObjects.Questions
         KEYBOARD_NUMBERS,
         PICTURES,
         ANSWER_VALUES,
-        PICTURE_ANSWER_VALUES
+        PICTURE_ANSWER_VALUES,
+        imageText
     }
 }

@@ -12,7 +12,8 @@ namespace QuizGameFramework.GameObjects.Questions
         LOWEST_VALUE,
         PICTURE_ANSWER,
         PICTURE_ANSWER_HIGHEST_VALUE,
-        PICTURE_ANSWER_LOWEST_VALUE
+        PICTURE_ANSWER_LOWEST_VALUE,
+        animalNoises
         
     }
 }
