@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO.IsolatedStorage;
-using System.Runtime.ExceptionServices;
 using System.Threading;
+using System.Threading.Tasks;
 using GameObjects.GameGraphics;
 using GameObjects.GameManager;
 using GameObjects.GamePlayers.GamePad;
@@ -18,23 +18,16 @@ namespace ColourQuiz.Tests
     /// <summary>
     /// Runs the game on a thread of its own, one frame at a time, as the tests ask
     /// </summary>
-    public sealed class GameDriver : IDisposable
+    public sealed class GameDriver
     {
-        private readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
-        private readonly Thread thread;
+        // MonoGame draws only from the thread that first used it: every game of the tests runs on this one
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        private static readonly Thread gameThread = StartGameThread();
 
         public TheColourQuiz.Game1 Game { get; private set; }
 
         public GameDriver()
         {
-            thread = new Thread(() =>
-            {
-                foreach (Action action in work.GetConsumingEnumerable())
-                {
-                    action();
-                }
-            });
-            thread.Start();
             Do(() =>
             {
                 StartFresh();
@@ -44,11 +37,27 @@ namespace ColourQuiz.Tests
             });
         }
 
+        private static Thread StartGameThread()
+        {
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action action in work.GetConsumingEnumerable())
+                {
+                    action();
+                }
+            });
+            thread.IsBackground = true;
+            thread.Start();
+            return thread;
+        }
+
         /// <summary>
-        /// What a new process on a new machine has: no score file, and no fonts or textures of an earlier game
+        /// What a new process on a new machine has: no score file, and nothing of an earlier game
         /// </summary>
         public static void StartFresh()
         {
+            SharedValues.Game = null;
+            GameObjects.GameScreens.GameScreenManager.CurrentScreen = null;
             IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication();
             if (store.FileExists("QuizScore.txt"))
             {
@@ -59,25 +68,25 @@ namespace ColourQuiz.Tests
         }
 
         /// <summary>
+        /// Starts the action on the game's thread; waiting for the task gives its end
+        /// </summary>
+        public static Task Post(Action action)
+        {
+            TaskCompletionSource<bool> done = new TaskCompletionSource<bool>();
+            work.Add(() =>
+            {
+                try { action(); done.SetResult(true); }
+                catch (Exception e) { done.SetException(e); }
+            });
+            return done.Task;
+        }
+
+        /// <summary>
         /// Runs the action on the game's thread
         /// </summary>
         public void Do(Action action)
         {
-            Exception error = null;
-            using (ManualResetEventSlim done = new ManualResetEventSlim())
-            {
-                work.Add(() =>
-                {
-                    try { action(); }
-                    catch (Exception e) { error = e; }
-                    finally { done.Set(); }
-                });
-                done.Wait();
-            }
-            if (error != null)
-            {
-                ExceptionDispatchInfo.Capture(error).Throw();
-            }
+            Post(action).GetAwaiter().GetResult();
         }
 
         public T Get<T>(Func<T> read)
@@ -115,13 +124,6 @@ namespace ColourQuiz.Tests
             {
                 SharedValues.Players[0].GamePad.nextTouchState.Add(new TouchLocation(1, TouchLocationState.Pressed, new Vector2(point.X, point.Y)));
             }
-        }
-
-        public void Dispose()
-        {
-            Do(() => Game.Dispose());
-            work.CompleteAdding();
-            thread.Join();
         }
     }
 

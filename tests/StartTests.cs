@@ -1,9 +1,12 @@
 using System;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using GameObjects.GameGraphics;
 using GameObjects.GameManager;
+using GameObjects.GamePlayers.GamePad;
 using GameObjects.GameScreens;
+using Microsoft.Xna.Framework;
 using QuizGameFramework.GameScreens;
 using Xunit;
 
@@ -14,34 +17,28 @@ namespace ColourQuiz.Tests
     /// </summary>
     public class StartTests
     {
-        private static void Launch(Action whileRunning)
+        /// <summary>
+        /// Starts the game and acts on it while it runs; the game must end within 20 seconds of that
+        /// </summary>
+        private static void Launch(Action<Task> whileRunning)
         {
-            Exception error = null;
             GameDriver.StartFresh();
-            Thread game = new Thread(() =>
-            {
-                try
-                {
-                    Android.App.Launcher.Launch();
-                    SharedValues.Game.Dispose();
-                }
-                catch (Exception e) { error = e; }
-            });
-            SharedValues.Game = null;
-            game.Start();
+            Task game = GameDriver.Post(() => Android.App.Launcher.Launch());
+            bool ended = false;
             try
             {
-                whileRunning();
+                whileRunning(game);
+                ended = game.Wait(TimeSpan.FromSeconds(20));
             }
             finally
             {
-                if (!game.Join(TimeSpan.FromSeconds(20)))
+                if (!ended && SharedValues.Game != null)
                 {
                     SharedValues.Game.Exit();
-                    game.Join();
                 }
+                game.GetAwaiter().GetResult();
             }
-            Assert.Null(error);
+            Assert.True(ended, "the game did not end");
         }
 
         private static void WaitFor(Func<bool> condition, double seconds)
@@ -63,11 +60,31 @@ namespace ColourQuiz.Tests
         [Fact]
         public void TheLauncherOpensTheGameAndTheLoadingScreenHandsOverToTheTitle()
         {
-            Launch(() =>
+            Launch(game =>
             {
                 WaitFor(() => GameScreenManager.CurrentScreen is LoadingScreen, 10);
                 WaitFor(TitleShown, 20);
                 SharedValues.Game.Exit();
+            });
+        }
+
+        [Fact]
+        public void TheBackButtonOnTheQuizScreenExitsTheGame()
+        {
+            Launch(game =>
+            {
+                WaitFor(() => GameScreenManager.CurrentScreen is QuizTitleScreen, 20);
+                GameDriver.Tap(new Point(200, 100));
+                WaitFor(() => GameScreenManager.CurrentScreen is QuizGameScreen, 5);
+
+                // the phone's Back key, which the pad gives as its Back button, until the game has seen it
+                DateTime deadline = DateTime.Now.AddSeconds(5);
+                while (!game.IsCompleted && DateTime.Now < deadline)
+                {
+                    SharedValues.Players[0].GamePad.SetPressed(GamePadButton.BACK);
+                    Thread.Sleep(5);
+                }
+                Assert.True(GameScreenManager.CurrentScreen is QuizGameScreen);
             });
         }
     }

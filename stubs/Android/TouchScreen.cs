@@ -21,16 +21,20 @@ namespace Android.Views
         [DllImport("libSDL2-2.0.so.0")]
         private static extern void SDL_AddEventWatch(EventFilter filter, IntPtr userData);
 
+        [DllImport("libSDL2-2.0.so.0")]
+        private static extern void SDL_DelEventWatch(EventFilter filter, IntPtr userData);
+
         private static readonly MethodInfo addTouchEvent = typeof(TouchPanel).GetMethod("AddEvent",
             BindingFlags.NonPublic | BindingFlags.Static, null, new Type[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) }, null);
 
-        private readonly EventFilter watch;
-        private readonly Queue<TouchLocation> touches = new Queue<TouchLocation>();
+        // SDL keeps only a pointer to the watch, so it is kept here for as long as the process lives
+        private static readonly EventFilter watch = OnSdlEvent;
+        private static readonly Queue<TouchLocation> touches = new Queue<TouchLocation>();
 
         private TouchScreen(Game game)
             : base(game)
         {
-            watch = OnSdlEvent;
+            SDL_DelEventWatch(watch, IntPtr.Zero);
             SDL_AddEventWatch(watch, IntPtr.Zero);
         }
 
@@ -43,7 +47,7 @@ namespace Android.Views
             game.Components.Add(new TouchScreen(game));
         }
 
-        private int OnSdlEvent(IntPtr userData, IntPtr sdlEvent)
+        private static int OnSdlEvent(IntPtr userData, IntPtr sdlEvent)
         {
             // SDL_MouseButtonEvent: type at 0, button at 16, x at 20 and y at 24, in the window's pixels
             uint type = (uint)Marshal.ReadInt32(sdlEvent, 0);
