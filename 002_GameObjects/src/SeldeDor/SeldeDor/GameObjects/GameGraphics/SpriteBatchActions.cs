@@ -159,7 +159,9 @@ namespace GameObjects.GameGraphics
         public static void ModifyScreenGraphicColour(string graphicName, Color color)
         {
             ScreenGraphic tempGraphic = null;
-            for (int i = 0; i < ScreenGraphics.Count(); i++)
+            // the graphic of exactly that name, where there is one, before any whose name holds it (the "RED" box, not "DARK RED")
+            int exactName = ScreenGraphics.FindIndex(graphic => graphic != null && graphic.GraphicName == graphicName);
+            for (int i = Math.Max(exactName, 0); i < ScreenGraphics.Count(); i++)
             {
                 tempGraphic = ScreenGraphics[i];
                 if (ScreenGraphics[i] != null && ScreenGraphics[i].GraphicName != null && ScreenGraphics[i].GraphicName.Contains(graphicName) && tempGraphic.GraphicType == ScreenGraphics[i].GraphicType)

@@ -215,9 +215,10 @@ namespace GameObjects.GamePlayers.GamePad
 
                 }
 
+                // one reading of the touch panel a frame: a second reading would no longer see the presses
+                TouchCollection gesturescollection = TouchPanel.GetState();
                 if (obj.Count == 0)
                 {
-                    TouchCollection gesturescollection = TouchPanel.GetState();
 
                     foreach (var gesture in gesturescollection)
                     {
@@ -231,7 +232,10 @@ namespace GameObjects.GamePlayers.GamePad
 
                 }
 
-                Parallel.Invoke(SetNextTouchState);
+                lock (TouchStateLock)
+                {
+                    nextTouchState.AddRange(gesturescollection);
+                }
 
 
 
