@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO.IsolatedStorage;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using GameObjects.GameGraphics;
 using GameObjects.GameManager;
-using GameObjects.GamePlayers.GamePad;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Input.Touch;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -31,8 +30,10 @@ namespace ColourQuiz.Tests
             Do(() =>
             {
                 StartFresh();
-                SharedValues.AndroidGameActivity = new ColoursQuiz.Activity1();
+                ColoursQuiz.Activity1 activity = new ColoursQuiz.Activity1();
+                SharedValues.AndroidGameActivity = activity;
                 Game = new TheColourQuiz.Game1();
+                activity.SetContentView((Android.Views.View)Game.Services.GetService(typeof(Android.Views.View)));
                 Game.RunOneFrame();
             });
         }
@@ -115,14 +116,22 @@ namespace ColourQuiz.Tests
             StepUntil(() => DateTime.Now >= end, seconds + 5);
         }
 
+        [DllImport("libSDL2-2.0.so.0")]
+        private static extern int SDL_PushEvent(byte[] sdlEvent);
+
         /// <summary>
-        /// A finger pressed on the screen at the point
+        /// A click of the mouse's left button at the point of the game's window, as SDL reports one
         /// </summary>
         public static void Tap(Point point)
         {
-            lock (GamePlayerPad.TouchStateLock)
+            foreach (uint type in new uint[] { 0x401, 0x402 })
             {
-                SharedValues.Players[0].GamePad.nextTouchState.Add(new TouchLocation(1, TouchLocationState.Pressed, new Vector2(point.X, point.Y)));
+                byte[] mouseButtonEvent = new byte[56];
+                BitConverter.GetBytes(type).CopyTo(mouseButtonEvent, 0);
+                mouseButtonEvent[16] = 1;
+                BitConverter.GetBytes(point.X).CopyTo(mouseButtonEvent, 20);
+                BitConverter.GetBytes(point.Y).CopyTo(mouseButtonEvent, 24);
+                SDL_PushEvent(mouseButtonEvent);
             }
         }
     }
