@@ -23,7 +23,7 @@ namespace ColourQuiz.Tests
         private static void Launch(Action<Task> whileRunning)
         {
             GameDriver.StartFresh();
-            Task game = GameDriver.Post(() => Android.App.Launcher.Launch());
+            Task game = GameDriver.Post(() => Android.App.Launcher.Main());
             bool ended = false;
             try
             {

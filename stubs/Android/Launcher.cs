@@ -10,16 +10,10 @@ namespace Android.App
     {
         public static void Main()
         {
-            Launch();
-        }
-
-        public static Activity Launch()
-        {
             Type activityType = typeof(Launcher).Assembly.GetTypes().First(type =>
                 type.GetCustomAttribute<ActivityAttribute>() != null && type.GetCustomAttribute<ActivityAttribute>().MainLauncher);
             Activity activity = (Activity)Activator.CreateInstance(activityType);
             activity.PerformCreate(null);
-            return activity;
         }
     }
 }
