@@ -11,7 +11,7 @@ namespace Android.App
         public static void Main()
         {
             Type activityType = typeof(Launcher).Assembly.GetTypes().First(type =>
-                type.GetCustomAttribute<ActivityAttribute>() != null && type.GetCustomAttribute<ActivityAttribute>().MainLauncher);
+                type.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             Activity activity = (Activity)Activator.CreateInstance(activityType);
             activity.PerformCreate(null);
         }
