@@ -134,6 +134,30 @@ namespace ColourQuiz.Tests
                 SDL_PushEvent(mouseButtonEvent);
             }
         }
+
+        /// <summary>
+        /// A press and release of the keyboard's key, as SDL reports one: the key's scan code and key code
+        /// </summary>
+        public static void PressKey(int scanCode, int keyCode)
+        {
+            foreach (uint type in new uint[] { 0x300, 0x301 })
+            {
+                byte[] keyboardEvent = new byte[56];
+                BitConverter.GetBytes(type).CopyTo(keyboardEvent, 0);
+                keyboardEvent[12] = (byte)(type == 0x300 ? 1 : 0);
+                BitConverter.GetBytes(scanCode).CopyTo(keyboardEvent, 16);
+                BitConverter.GetBytes(keyCode).CopyTo(keyboardEvent, 20);
+                SDL_PushEvent(keyboardEvent);
+            }
+        }
+
+        /// <summary>
+        /// The phone's Back key: Escape on this machine
+        /// </summary>
+        public static void PressBack()
+        {
+            PressKey(41, 27);
+        }
     }
 
     [CollectionDefinition("Game")]

@@ -73,17 +73,12 @@ namespace ColourQuiz.Tests
         {
             Launch(game =>
             {
-                WaitFor(() => GameScreenManager.CurrentScreen is QuizTitleScreen, 20);
+                WaitFor(TitleShown, 20);
                 GameDriver.Tap(new Point(200, 100));
                 WaitFor(() => GameScreenManager.CurrentScreen is QuizGameScreen, 5);
 
-                // the phone's Back key, which the pad gives as its Back button, until the game has seen it
-                DateTime deadline = DateTime.Now.AddSeconds(5);
-                while (!game.IsCompleted && DateTime.Now < deadline)
-                {
-                    SharedValues.Players[0].GamePad.SetPressed(GamePadButton.BACK);
-                    Thread.Sleep(5);
-                }
+                GameDriver.PressBack();
+                Assert.True(game.Wait(TimeSpan.FromSeconds(5)), "Back did not end the game");
                 Assert.True(GameScreenManager.CurrentScreen is QuizGameScreen);
             });
         }

@@ -4,6 +4,7 @@ using Android.Content.PM;
 using Android.Content.Res;
 using Android.OS;
 using Android.Views;
+using System.Reflection;
 
 namespace Android.App
 {
@@ -40,11 +41,11 @@ namespace Android.App
         }
 
         /// <summary>
-        /// The game's view fills the screen, and the screen's touches go to it
+        /// The game's view fills the screen, held the way the activity asks, and the screen's touches go to it
         /// </summary>
         public void SetContentView(View view)
         {
-            TouchScreen.Start();
+            TouchScreen.Start(GetType().GetCustomAttribute<ActivityAttribute>()?.ScreenOrientation == ScreenOrientation.Portrait);
         }
     }
 

@@ -39,12 +39,20 @@ namespace Android.Views
         }
 
         /// <summary>
-        /// Puts the screen under the game that has just been created
+        /// Puts the screen under the game that has just been created; held upright it is as tall as the
+        /// phone the game is made for (SharedValues.TargetScreenSize), otherwise as wide
         /// </summary>
-        public static void Start()
+        public static void Start(bool portrait)
         {
             Game game = (Game)typeof(Game).GetProperty("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             game.Components.Add(new TouchScreen(game));
+            game.Components.Add(new BackKey(game));
+
+            GameObjects.GameManager.ScreenSizeItem phone = GameObjects.GameManager.SharedValues.TargetScreenSize;
+            GraphicsDeviceManager screen = (GraphicsDeviceManager)game.Services.GetService(typeof(IGraphicsDeviceManager));
+            screen.PreferredBackBufferWidth = portrait ? Math.Min(phone.Width, phone.Height) : Math.Max(phone.Width, phone.Height);
+            screen.PreferredBackBufferHeight = portrait ? Math.Max(phone.Width, phone.Height) : Math.Min(phone.Width, phone.Height);
+            screen.ApplyChanges();
         }
 
         private static int OnSdlEvent(IntPtr userData, IntPtr sdlEvent)
