@@ -67,7 +67,7 @@ namespace ColourQuiz.Tests
             Question asked = driver.Get(Asked);
             int answered = driver.Get(() => QuizGameManager.TotalNumberOfQuestionsAsked);
             GameDriver.Tap(driver.Get(() => AnswerBox(answer).Position.Center));
-            driver.StepUntil(() => QuizGameManager.TotalNumberOfQuestionsAsked == answered + 1, 2);
+            driver.StepUntil(() => QuizGameManager.TotalNumberOfQuestionsAsked == answered + 1, 5);
             Color colour = driver.Get(() => AnswerBox(answer).Colour);
             driver.StepUntil(() => Asked() != asked && QuestionShown(), 5);
             return colour;

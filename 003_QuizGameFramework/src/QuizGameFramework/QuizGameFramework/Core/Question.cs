@@ -131,7 +131,7 @@ namespace QuizGameFramework.GameObjects
                 }
             }
             // Return from answers from randomisation
-            for (int num = 0; num < numAnswers; ++num)
+            for (int num = 0; DisplayedAnswers.Count < numAnswers; ++num)
             {
                 if (!DisplayedAnswers.Contains(chosenAnswers[num]))
                 {
