@@ -331,12 +331,12 @@ namespace GameObjects.GamePlayers.Keyboard
         /// <summary>
         /// Key Height
         /// </summary>
-        public static int KeyHeight = 0;
+        public static int KeyHeight = 40;
 
         /// <summary>
         /// Key Width
         /// </summary>
-        public static int KeyWidth = 0;
+        public static int KeyWidth = 20;
 
 
         private static bool Setup = false;
