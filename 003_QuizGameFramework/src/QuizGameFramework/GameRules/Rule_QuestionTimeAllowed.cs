@@ -15,14 +15,14 @@ namespace QuizGameFramework.GameRules
         {
             QuizGameManager.CurrentRound.QuestionStartTime = DateTime.Now;
             questionExpiredTime = DateTime.Now.Add(timeAllowed);
-            QuestionTimeRemainText.Text.Value = timeAllowed.Seconds.ToString();
+            QuestionTimeRemainText.Text.Value = Math.Round(timeAllowed.TotalSeconds).ToString();
         }
 
         public override void Check()
         {
             this.CriteriaMatched = false;
 
-            QuestionTimeRemainText.Text.Value = (questionExpiredTime - DateTime.Now).Seconds.ToString();
+            QuestionTimeRemainText.Text.Value = Math.Round((questionExpiredTime - DateTime.Now).TotalSeconds).ToString();
 
             if (questionExpiredTime <= DateTime.Now)
             {

@@ -29,6 +29,7 @@ namespace QuizGameFramework.GameRules
             {
                 QuizGameManager.EndRoundAsLevel();
                 this.CriteriaMatched = false;
+                this.RemoveMe = true;
             }
         }
     }

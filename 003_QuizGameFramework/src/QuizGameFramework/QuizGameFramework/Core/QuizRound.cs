@@ -39,7 +39,7 @@ namespace QuizGameFramework.GameObjects
         public int QuestionWrongScoreReduction { get; set; }
         public int QuestionCorrectScoreAddition { get; set; }
 
-        public int RoundScoreTarget { get; set; }
+        public int RoundScoreTarget { get { return roundScoreTarget; } set { roundScoreTarget = value; } }
         public int RoundNumber { get; set; }
 
         public int RoundScore { get; set; }
@@ -77,21 +77,21 @@ namespace QuizGameFramework.GameObjects
                 {
                     if (AnswersCorrectTarget > -1)
                     {
-                        if (AnswersCorrectTarget < AnswersCorrect)
+                        if (AnswersCorrect < AnswersCorrectTarget)
                         {
                             return false;
                         }
                     }
                     if (AnswersWrongTarget > -1)
                     {
-                        if (AnswersWrongTarget < AnswersWrong)
+                        if (AnswersWrongTarget <= AnswersWrong)
                         {
                             return false;
                         }
                     }
                     if (RoundScoreTarget > -1)
                     {
-                        if (RoundScore <= RoundScoreTarget)
+                        if (RoundScore < RoundScoreTarget)
                         {
                             return false;
                         }

@@ -48,8 +48,8 @@ namespace QuizGameFramework.GameGraphics
                     Text.Value += "ROUND SCORE: " + QuizGameManager.CurrentRound.RoundScore + " / " + QuizGameManager.CurrentRound.RoundScoreTarget.ToString();
                     Text.Value += "\n";
                 }
-                SpriteBatchActions.AddScreenGraphics(Text);
             }
+            SpriteBatchActions.AddScreenGraphics(Text);
             
             
           

@@ -192,8 +192,7 @@ namespace QuizGameFramework.GameManagers
             {
                 EndRound();
                 CurrentRoundNumber++;
-                SetupIntroduceRouldRule();
-                GameRuleManager.AddAfterUpdateRule(IntroduceRoundRule);
+                IntroduceCurrentRound();
             }
             else
             {
@@ -209,11 +208,20 @@ namespace QuizGameFramework.GameManagers
             GameManager.ResetGamePadInput();
             
             QuizGameManager.CurrentRound.RoundComplete = false;
+            QuizGameManager.CurrentRound.RoundCompleteAndProceed = false;
 
             GameRuleManager.RemoveAfterUpdateRule(QuizGameManager.IntroduceRoundRule);
 
-            QuizGameManager.RoundIsCompleteRule = new Rule_RoundIsComplete();
-            GameRuleManager.AddBeforeUpdateRule(QuizGameManager.RoundIsCompleteRule);
+            if (QuizGameManager.RoundAsLevelIsCompleteRule != null)
+            {
+                QuizGameManager.RoundAsLevelIsCompleteRule = new Rule_RoundAsLevelIsComplete();
+                GameRuleManager.AddBeforeUpdateRule(QuizGameManager.RoundAsLevelIsCompleteRule);
+            }
+            else
+            {
+                QuizGameManager.RoundIsCompleteRule = new Rule_RoundIsComplete();
+                GameRuleManager.AddBeforeUpdateRule(QuizGameManager.RoundIsCompleteRule);
+            }
 
             QuizGameManager.CurrentRound.AnswersCorrect = 0;
             QuizGameManager.CurrentRound.AnswersWrong = 0;
@@ -299,6 +307,8 @@ namespace QuizGameFramework.GameManagers
             GameKeyboard.RemoveKeyBoard();
             
             GameGraphics.RoundDetails.SetUp();
+            GameGraphics.RoundAsLevelDetails.SetUp();
+            GameGraphics.EndRoundAsLevelSummary.SetUp();
         }
 
         /// <summary>
@@ -307,6 +317,24 @@ namespace QuizGameFramework.GameManagers
         private static void SetupIntroduceRouldRule()
         {
             QuizGameManager.IntroduceRoundRule = new Rule_IntroduceRound();
+        }
+
+        /// <summary>
+        /// Introduces the current round before it starts: as a level when the game plays its rounds as levels
+        /// (it has set RoundAsLevelIsCompleteRule), else as a round
+        /// </summary>
+        public static void IntroduceCurrentRound()
+        {
+            if (QuizGameManager.RoundAsLevelIsCompleteRule != null)
+            {
+                QuizGameManager.IntroduceRoundAsLevelRule = new Rule_IntroduceRoundAsLevel();
+                GameRuleManager.AddAfterUpdateRule(QuizGameManager.IntroduceRoundAsLevelRule);
+            }
+            else
+            {
+                SetupIntroduceRouldRule();
+                GameRuleManager.AddAfterUpdateRule(IntroduceRoundRule);
+            }
         }
 
         /// <summary>
@@ -529,7 +557,6 @@ namespace QuizGameFramework.GameManagers
                 GameManager.ResetGamePadInput();
 
                 QuizGameManager.ClearQuestion();
-                QuizGameManager.TotalScore = QuizGameManager.TotalScore + QuizGameManager.CurrentRound.RoundScore;
 
                 GameRuleManager.RemoveBeforeUpdateRule(EndRoundAsLevelRule);
 
@@ -539,6 +566,7 @@ namespace QuizGameFramework.GameManagers
                 GameRuleManager.RemoveBeforeUpdateRule(QuizGameManager.RoundTimeAllowedRule);
                 GameRuleManager.RemoveBeforeUpdateRule(QuizGameManager.QuestionTimeAllowedRule);
                 GameRuleManager.RemoveBeforeUpdateRule(QuizGameManager.RoundIsCompleteRule);
+                GameRuleManager.RemoveBeforeUpdateRule(QuizGameManager.RoundAsLevelIsCompleteRule);
                 GameRuleManager.RemoveBeforeUpdateRule(QuizGameManager.RoundCorrectAnswerTargetRule);
                 GameRuleManager.RemoveBeforeUpdateRule(QuizGameManager.RoundWrongAnswerTargetRule);
                 GameRuleManager.RemoveBeforeUpdateRule(QuizGameManager.RoundAllQuestionsCompleteRule);
@@ -690,7 +718,7 @@ namespace QuizGameFramework.GameManagers
                 }
                 else
                 {
-                    QuizGameManager.StartCurrentRound();
+                    QuizGameManager.IntroduceCurrentRound();
                 }
 
                 RemoveMe = true;
