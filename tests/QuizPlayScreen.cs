@@ -15,7 +15,7 @@ namespace ColourQuiz.Tests
 {
     /// <summary>
     /// A game's play screen for a quiz of its own: it sets up the quiz as the Colour Quiz's QuizGameScreen does,
-    /// with the question set and rounds that the test gives
+    /// with the question set and rounds that the test gives (with none, the rounds its title screen set up)
     /// </summary>
     public class QuizPlayScreen : GameScreen
     {
@@ -49,8 +49,11 @@ namespace ColourQuiz.Tests
 
             QuizGameManager.EndOfGameRule = new Basic_EndGameManager();
             loadQuestions();
-            QuizGameManager.QuizRounds.Clear();
-            QuizGameManager.QuizRounds.AddRange(rounds);
+            if (rounds.Length > 0)
+            {
+                QuizGameManager.QuizRounds.Clear();
+                QuizGameManager.QuizRounds.AddRange(rounds);
+            }
             QuizGameManager.ShowRoundInfo = ShowRoundInfo;
             QuizGameManager.StartNewGame();
         }

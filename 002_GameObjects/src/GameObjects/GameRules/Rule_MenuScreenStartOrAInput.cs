@@ -86,7 +86,7 @@ namespace GameObjects.GameRules
 					GameScreenManager.CurrentScreen.TransitionScreen = _transition;
 				}
 
-				GameScreenManager.NextScreen = _nextScreen;
+				GameScreenManager.Exit();
 
 				CriteriaMatched = false;
 

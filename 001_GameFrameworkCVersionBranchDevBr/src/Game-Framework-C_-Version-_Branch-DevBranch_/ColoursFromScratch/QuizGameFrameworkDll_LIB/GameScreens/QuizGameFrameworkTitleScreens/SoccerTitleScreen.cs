@@ -38,5 +38,13 @@ namespace QuizGameFramework.GameScreens.QuizGameFrameworkTitleScreens
             QuizGameManager.QuizRounds = new List<QuizRound>();
             QuizGameManager.QuizRounds.Add(round);
         }
+
+        public override void Initialize()
+        {
+            base.Initialize();
+
+            //makes the title screen clickable, to start the quizz
+            GamePlayerTouchBoxes.AddButtonAsRectangle(GamePadButton.START, new Rectangle(0, 0, SharedValues.WindowWidth, SharedValues.WindowHeight));
+        }
     }
 }

@@ -41,6 +41,14 @@ namespace QuizGameFramework.GameScreens.QuizGameFrameworkTitleScreens
             NumberOfPossibleQuestions = PlayerChosenRoundType.NumberOfPossibleQuestions();
         }
 
+        public override void Initialize()
+        {
+            base.Initialize();
+
+            //makes the title screen clickable, to start the quizz
+            GamePlayerTouchBoxes.AddButtonAsRectangle(GamePadButton.START, new Rectangle(0, 0, SharedValues.WindowWidth, SharedValues.WindowHeight));
+        }
+
         public override void Exit()
         {
             if (NumberRounds == 1)
