@@ -69,6 +69,17 @@ namespace ColourQuiz.Tests
         }
 
         /// <summary>
+        /// A quiz game starts with no rounds and no questions but its own, as in a new process
+        /// </summary>
+        public static void ForgetEarlierQuizzes()
+        {
+            QuizGameFramework.GameManagers.QuizGameManager.QuizRounds.Clear();
+            while (QuizGameFramework.GameObjects.Questions.QuestionsStore.GetQuestion() != null)
+            {
+            }
+        }
+
+        /// <summary>
         /// Starts the action on the game's thread; waiting for the task gives its end
         /// </summary>
         public static Task Post(Action action)

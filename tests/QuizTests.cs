@@ -28,7 +28,11 @@ namespace ColourQuiz.Tests
         {
             this.driver = driver;
             driver.StepUntil(() => !(GameScreenManager.CurrentScreen is LoadingScreen), 20);
-            driver.Do(() => GameScreenManager.ChangeScreen(GameScreenManager.ReturnToScreen));
+            driver.Do(() =>
+            {
+                GameDriver.ForgetEarlierQuizzes();
+                GameScreenManager.ChangeScreen(GameScreenManager.ReturnToScreen);
+            });
         }
 
         private static List<string> ColourNames()

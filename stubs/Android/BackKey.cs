@@ -38,6 +38,9 @@ namespace Android.Views
         private static extern IntPtr SDL_JoystickOpen(int deviceIndex);
 
         [DllImport("libSDL2-2.0.so.0")]
+        private static extern void SDL_JoystickUpdate();
+
+        [DllImport("libSDL2-2.0.so.0")]
         private static extern byte SDL_JoystickGetButton(IntPtr joystick, int button);
 
         [DllImport("libSDL2-2.0.so.0")]
@@ -47,6 +50,7 @@ namespace Android.Views
         private static readonly EventFilter watch = OnSdlEvent;
         private static readonly Queue<bool> presses = new Queue<bool>();
         private readonly IntPtr phoneButtons;
+        private DateTime nextFrame = DateTime.Now;
 
         public BackKey(Game game)
             : base(game)
@@ -80,10 +84,18 @@ namespace Android.Views
         }
 
         /// <summary>
-        /// Hands on the key's presses and releases, one a frame; a release waits until the game's frames see the press
+        /// Hands on the key's presses and releases, one a frame, so that the frame's drawing sees each: the buttons'
+        /// state is brought up to date once a frame (a frame's extra updates, when it runs late, are passed over),
+        /// and a release waits until the press is seen
         /// </summary>
         public override void Update(GameTime gameTime)
         {
+            if (DateTime.Now < nextFrame)
+            {
+                return;
+            }
+            nextFrame = DateTime.Now.AddMilliseconds(10);
+            SDL_JoystickUpdate();
             lock (presses)
             {
                 if (presses.Count > 0 && (presses.Peek() || SDL_JoystickGetButton(phoneButtons, BackButton) == 1))

@@ -33,7 +33,7 @@ namespace GameObjects
         /// </summary>
         public static int GetCellNumberFromPoint(int width, Point pointPos)
         {
-            return ((pointPos.Y * width) - 1) + (pointPos.X - 1);
+            return (pointPos.Y * width) + pointPos.X;
         }
 
 
@@ -52,9 +52,7 @@ namespace GameObjects
                 numToTakeFromCellNumber -= width;
                 y += 1;
             }
-            y -= 1;
-
-            return new Point(numToTakeFromCellNumber - 1, y);
+            return new Point(numToTakeFromCellNumber, y);
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace GameObjects.GameRules
 		{
 			CriteriaMatched = false;
 
-			if ( ScreenTransition.CurrentAction == TransitionAction.NONE ||
+			if ( ScreenTransition.CurrentAction == TransitionAction.ADD ||
 				ScreenTransition.CurrentAction == TransitionAction.REMOVE )
 			{
 				CriteriaMatched = true;
@@ -73,6 +73,7 @@ namespace GameObjects.GameRules
 							if ( NextScreen != null )
 							{
 								GameScreenManager.NextScreen = null;
+								GameScreenManager.PreviousScreen = GameScreenManager.CurrentScreen;
 								GameScreenManager.CurrentScreen = NextScreen;
 
 								GameScreenManager.CurrentScreen.LoadContent();
@@ -98,6 +99,7 @@ namespace GameObjects.GameRules
 									SharedValues.Game.Tick();
 
 								} // while
+								ScreenTransition.isInitialized = false;
 							}
 							else
 							{

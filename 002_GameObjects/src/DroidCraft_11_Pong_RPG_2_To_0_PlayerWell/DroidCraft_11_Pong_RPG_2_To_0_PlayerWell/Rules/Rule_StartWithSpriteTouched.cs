@@ -42,6 +42,7 @@ namespace GameObjects.GameRules
         public Rule_StartWithSpriteTouched(GameSprite sprite, bool addGraphics, GameScreen screen)
             : base("Rule_StartWithSpriteTouched", "Allows game to start when sprite touched")
         {
+            this._player = SharedValues.Players[0];
             this.startSprite = sprite;
             this._nextScreen = screen;
 

@@ -87,10 +87,16 @@ namespace SelriBex.GameObjects.GameScreens
             t.GraphicName = OptionName + "*";
             t.Value = OptionName;
             t.TextPosition = new Vector2(Position.X, Position.Y);
-            SpriteBatchActions.AddScreenGraphics(new GameSprite(OptionName + "*", TextureStore.Textures[TextureName]
+            SpriteBatchActions.AddScreenGraphics(new GameSprite(OptionName + "*", TextureStore.GetTexture(TextureName)
                     , Position.X, Position.Y));
             SpriteBatchActions.AddScreenGraphics(t);
-            foreach (string s in OptionSelections.Keys) { OptionSelections[s].DrawSelection(); }
+            int selectionY = Position.Y + FirstSelection_Y;
+            foreach (string s in OptionSelections.Keys)
+            {
+                OptionSelections[s].SetPosition(new Rectangle(Position.X + FirstSelection_X, selectionY, width, height));
+                OptionSelections[s].DrawSelection();
+                selectionY = OptionSelections[s].Background.Position.Bottom + GapBetweenSelections;
+            }
         }
         
     }

@@ -84,7 +84,7 @@ namespace SelriBex.GameObjects.GameScreens
         {
             RemoveSelectionSprite();
             this.Background = new GameSprite(SelectionName + "_BACKGROUND*"
-                    , TextureStore.Textures[BackgroundTextureName]
+                    , TextureStore.GetTexture(BackgroundTextureName)
                     , posX, posY
                     );
             this.Background.Colour = this.CurrentBackColor;

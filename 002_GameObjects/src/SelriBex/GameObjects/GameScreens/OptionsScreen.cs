@@ -101,9 +101,13 @@ namespace GameObjects.GameScreens
             GameRuleManager.CheckAllBeforeUpdateRules();
             GameRuleManager.ActionAllBeforeUpdateRules();
 
+            SpriteBatchActions.DrawSpriteBatch();
+
             // Check and Action after update rules
             GameRuleManager.CheckAllAfterUpdateRules();
             GameRuleManager.ActionAllAfterUpdateRules();
+
+            GameManagers.GameManager.ResetGamePadInput();
         }
 
         public override void Initialize()
@@ -130,6 +134,11 @@ namespace GameObjects.GameScreens
             GameRuleManager.RemoveAllRules();
             GameRuleManager.AddBeforeUpdateRule(new Rule_MenuScreenStartOrAInput(nextScreen));
             GameRuleManager.AddBeforeUpdateRule(new Rule_ExitWithBackButton());
+
+            foreach (AGameOption option in GameOptions.Values)
+            {
+                option.DrawOption();
+            }
         }
 
         /// <summary>
@@ -149,7 +158,7 @@ namespace GameObjects.GameScreens
             }
             else
             {
-                var newPosY = GameOptions[GameOptions.Keys.ElementAt(GameOptions.Count - 1)].Position.Y + GapBetweenOptions;
+                var newPosY = GameOptions[GameOptions.Keys.ElementAt(GameOptions.Count - 1)].Position.Bottom + GapBetweenOptions;
                 opt.SetPosition(new Point(FirstOption_X, newPosY));
             }
             GameOptions.Add(opt.OptionName, opt);

@@ -119,7 +119,7 @@ namespace GameObjects.GameScreens
         /// </summary>
         public static void RemoveOverlay()
         {
-            SpriteBatchActions.RemoveScreenGraphics(BoxSpriteName);     
+            SpriteBatchActions.RemoveScreenGraphics(BoxName);     
             foreach (var t in BoxTextSpriteNames)
             {
                 SpriteBatchActions.RemoveScreenGraphics(t);

@@ -7,15 +7,15 @@ namespace GameObjects.GameScreens.ScreenTransitions
 {
     public class TransitionBoxItem : GameItem, IGameSpriteItem, ISpriteAtlasHandlerItem
     {
-        private static int mySpriteID;
-        private static SpriteAtlasHandler atlasHandler;
+        private int mySpriteID;
+        private SpriteAtlasHandler atlasHandler;
 
         public GameSprite MySprite { get; set; }
 
         public SpriteAtlasHandler AtlasHandler
         {
-            get { return TransitionBoxItem.atlasHandler; }
-            set { TransitionBoxItem.atlasHandler = value; }
+            get { return this.atlasHandler; }
+            set { this.atlasHandler = value; }
         }
 
         // constructor

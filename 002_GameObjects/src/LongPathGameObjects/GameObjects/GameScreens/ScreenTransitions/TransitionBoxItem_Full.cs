@@ -9,15 +9,15 @@ namespace GameObjects.GameScreens.ScreenTransitions
     // that covers the whole window
     public class TransitionBoxItem_Full : GameItem, IGameSpriteItem, ISpriteAtlasHandlerItem
     {
-        private static int mySpriteID;
-        private static SpriteAtlasHandler atlasHandler;
+        private int mySpriteID;
+        private SpriteAtlasHandler atlasHandler;
 
         public GameSprite MySprite { get; set; }
 
         public SpriteAtlasHandler AtlasHandler
         {
-            get { return TransitionBoxItem_Full.atlasHandler; }
-            set { TransitionBoxItem_Full.atlasHandler = value; }
+            get { return this.atlasHandler; }
+            set { this.atlasHandler = value; }
         }
 
         // constructor

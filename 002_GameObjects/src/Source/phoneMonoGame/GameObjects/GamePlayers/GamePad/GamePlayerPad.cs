@@ -333,6 +333,8 @@ namespace GameObjects.GamePlayers.GamePad
 
             if (currentlyPressedIds == null && this.KeyIdPressLock < DateTime.Now)
             {
+                // the touch panel is read with the buttons, also for a screen whose rules ask only for ids
+                GetPressed();
                 currentlyPressedIds = new List<String>();
 
                 currentlyPressedIds.AddRange(CheckTouchStateIds());
@@ -340,7 +342,7 @@ namespace GameObjects.GamePlayers.GamePad
 
             }
 
-            return currentlyPressedIds;
+            return currentlyPressedIds ?? new List<String>();
         }
 
         private List<GamePadButton> CheckGamePadState(GamePadState state)
