@@ -156,7 +156,7 @@ namespace GameObjects.GameGraphics
 
         public static Rectangle GetCameraViewArea() {
             if (Camera2D != null) {                
-                return new Rectangle((0 - (Camera2D.Value.X - SharedValues.WindowWidth)), (0 - (Camera2D.Value.Y + GameGraphicDevice.ScreenHeight)), GameGraphicDevice.ScreenWidth, GameGraphicDevice.ScreenHeight);
+                return new Rectangle(0 - Camera2D.Value.X, 0 - Camera2D.Value.Y, GameGraphicDevice.ScreenWidth, GameGraphicDevice.ScreenHeight);
                 }
             else { return new Rectangle(0, 0, SharedValues.WindowWidth, SharedValues.WindowHeight); }
             }
@@ -317,11 +317,10 @@ namespace GameObjects.GameGraphics
                 notFinished = false;
                 for (int i = 0; i < positionsSprites.Count - 1; i++) {
 
-                    if (((GameSprite)ScreenGraphics[i]).GetPositionZ() > ((GameSprite)ScreenGraphics[i + 1]).GetPositionZ()) {
-                        int auxInt = 0;
-                        auxInt = positionsSprites[i];
-                        positionsSprites[i] = positionsSprites[i + 1];
-                        positionsSprites[i + 1] = auxInt;
+                    if (((GameSprite)ScreenGraphics[positionsSprites[i]]).GetPositionZ() > ((GameSprite)ScreenGraphics[positionsSprites[i + 1]]).GetPositionZ()) {
+                        ScreenGraphic auxSprite = ScreenGraphics[positionsSprites[i]];
+                        ScreenGraphics[positionsSprites[i]] = ScreenGraphics[positionsSprites[i + 1]];
+                        ScreenGraphics[positionsSprites[i + 1]] = auxSprite;
                         notFinished = true;
                         }
                     }
@@ -387,7 +386,7 @@ namespace GameObjects.GameGraphics
             Rectangle rectangleGs2 = new Rectangle(gs2.Position.X, gs2.Position.Y, gs2.Position.Width, gs2.Position.Height);
             
             if ((PixelFromBot1 != null) && (PixelFromBot2 == null)) {
-                return SpriteBatchActionsBackup.CheckIntersectPixels(rectangleGs1, _dataGs1, rectangleGs2, _dataGs2, 10);
+                return SpriteBatchActionsBackup.CheckIntersectPixels(rectangleGs1, _dataGs1, rectangleGs2, _dataGs2, (int)PixelFromBot1);
                 }
             
             return SpriteBatchActionsBackup.CheckIntersectPixels(rectangleGs1, _dataGs1, rectangleGs2, _dataGs2);
@@ -438,7 +437,7 @@ namespace GameObjects.GameGraphics
                 xEndI = rectangleB.Right;
             }
 
-            SpriteBatchActions.RemoveScreenGraphics("TRY COLBox*");
+            SpriteBatchActions.RemoveScreenGraphics("TRY COL*");
 
 
             if (SpriteBatchActions.ScreenGraphics.Count() > 25) {

@@ -30,6 +30,7 @@ namespace Android.Views
         // SDL keeps only a pointer to the watch, so it is kept here for as long as the process lives
         private static readonly EventFilter watch = OnSdlEvent;
         private static readonly Queue<TouchLocation> touches = new Queue<TouchLocation>();
+        private DateTime nextFrame = DateTime.Now;
 
         private TouchScreen(Game game)
             : base(game)
@@ -71,10 +72,17 @@ namespace Android.Views
         }
 
         /// <summary>
-        /// Hands on the touches; a quick click's release waits for the next frame, so that its press is seen
+        /// Hands on the touches; a quick click's release waits for the next frame, so that its press is seen.
+        /// A frame that runs late has extra updates before it is drawn: they are passed over, as the touch panel
+        /// forgets a press that was released in an update before the one the frame is drawn after
         /// </summary>
         public override void Update(GameTime gameTime)
         {
+            if (DateTime.Now < nextFrame)
+            {
+                return;
+            }
+            nextFrame = DateTime.Now.AddMilliseconds(10);
             lock (touches)
             {
                 while (touches.Count > 0)

@@ -660,16 +660,16 @@ namespace GameObjects.GameGraphics
                     case RotationOriginOption.ATLAS_HANDLER_CENTER:
                         if (SourcePosition.HasValue)
                         {
-                            throw new NotImplementedException();
+                            return new Vector2((float)(SourcePosition.Value.Width / 2), (float)(SourcePosition.Value.Height / 2));
                         }
                         else
                         {
-                            throw new NotImplementedException();
+                            return new Vector2((float)(Texture.Width / 2), (float)(Texture.Height / 2));
                         }
                     case RotationOriginOption.CENTER:
                         if (SourcePosition.HasValue)
                         {
-                            throw new NotImplementedException();
+                            return new Vector2((float)(SourcePosition.Value.Width / 2), (float)(SourcePosition.Value.Height / 2));
                         }
                         else
                         {
@@ -678,7 +678,7 @@ namespace GameObjects.GameGraphics
                     case RotationOriginOption.TOP_LEFT:
                         if (SourcePosition.HasValue)
                         {
-                            throw new NotImplementedException();
+                            return new Vector2(0, 0);
                         }
                         else
                         {
@@ -687,7 +687,7 @@ namespace GameObjects.GameGraphics
                     case RotationOriginOption.TOP_RIGHT:
                         if (SourcePosition.HasValue)
                         {
-                            throw new NotImplementedException();
+                            return new Vector2((float)SourcePosition.Value.Width, 0);
                         }
                         else
                         {
@@ -696,7 +696,7 @@ namespace GameObjects.GameGraphics
                     case RotationOriginOption.BOTTOM_LEFT:
                         if (SourcePosition.HasValue)
                         {
-                            throw new NotImplementedException();
+                            return new Vector2(0, (float)SourcePosition.Value.Height);
                         }
                         else
                         {
@@ -705,7 +705,7 @@ namespace GameObjects.GameGraphics
                     case RotationOriginOption.BOTTOM_RIGHT:
                         if (SourcePosition.HasValue)
                         {
-                            throw new NotImplementedException();
+                            return new Vector2((float)SourcePosition.Value.Width, (float)SourcePosition.Value.Height);
                         }
                         else
                         {

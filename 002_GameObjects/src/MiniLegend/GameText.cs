@@ -95,8 +95,11 @@ namespace GameObjects.GameGraphics
             if (maxLines > 0)
             {
                 int length = Value.Length;
-                int lengthWithoutEscape = Value.Replace("/n", "").Length;
-                Value = Value.Remove(Value.LastIndexOf("/n", 0) - 2);
+                int lengthWithoutEscape = Value.Replace(LineBreakChar, "").Length;
+                if ((length - lengthWithoutEscape) / LineBreakChar.Length >= maxLines)
+                {
+                    Value = Value.Remove(Value.LastIndexOf(LineBreakChar));
+                }
             }
             if (MaxLineLength > 0)
             {
@@ -292,7 +295,7 @@ namespace GameObjects.GameGraphics
                 }
                 else
                 {
-                    sizeOfString = TextFont.MeasureString(textValue.ToString().Substring(0, MaxLineLength)[0].ToString());
+                    sizeOfString = TextFont.MeasureString(textValue.ToString().Substring(0, MaxLineLength));
                 }
                 origin.X = sizeOfString.X / 2.0f;
                 origin.Y = sizeOfString.Y / 2.0f;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace GameObjects.GameGraphics
@@ -66,7 +67,8 @@ namespace GameObjects.GameGraphics
 
         public static Texture2D GetTexture(string orignalTextureName, string newTextureName, Dictionary<Color, Color> swaps)
         {
-            Texture2D newTexture = GameManager.SharedValues.ContentManager.Load<Texture2D>(orignalTextureName);
+            // a content manager of its own loads a copy, so that the original texture keeps its colours
+            Texture2D newTexture = new ContentManager(GameManager.SharedValues.ContentManager.ServiceProvider, GameManager.SharedValues.ContentManager.RootDirectory).Load<Texture2D>(orignalTextureName);
             foreach(Color color in swaps.Keys)
             {
                 SwapSpriteColor(newTexture, color, swaps[color]);
@@ -154,12 +156,13 @@ namespace GameObjects.GameGraphics
 
         private static Texture2D AddPixels(Texture2D texture, addLocation addLocation)
         {
-            Texture2D newTexture = new Texture2D(GameGraphicDevice.GraphicsDevice, texture.Width, texture.Height + 1, false, texture.Format);
+            bool addColumn = addLocation == addLocation.LEFT || addLocation == addLocation.RIGHT;
+            Texture2D newTexture = new Texture2D(GameGraphicDevice.GraphicsDevice, texture.Width + (addColumn ? 1 : 0), texture.Height + (addColumn ? 0 : 1), false, texture.Format);
 
             Color[] originalColors = new Color[texture.Width * texture.Height];
             texture.GetData(originalColors);
 
-            Color[] newColors = new Color[originalColors.Count() + texture.Width];
+            Color[] newColors = new Color[originalColors.Count() + (addColumn ? texture.Height : texture.Width)];
                         
             switch (addLocation)
             {
@@ -181,7 +184,7 @@ namespace GameObjects.GameGraphics
                     break;
                 case addLocation.LEFT:
                     SetColors(ref newColors, originalColors, 0);
-                    for (int d = 0; d < newColors.Count(); d += texture.Width)
+                    for (int d = 0; d < newColors.Count(); d += texture.Width + 1)
                     {
                         for (int i = newColors.Count() - 1; i > d; i--)
                         {
@@ -192,7 +195,7 @@ namespace GameObjects.GameGraphics
                     break;
                 case addLocation.RIGHT:
                     SetColors(ref newColors, originalColors, 0);
-                    for (int d = texture.Width; d < texture.Width; d++)
+                    for (int d = texture.Width; d < newColors.Count(); d += texture.Width + 1)
                     {
                         for (int i = newColors.Count() - 1; i > d; i--)
                         {

@@ -580,12 +580,11 @@ namespace GameObjects.GameGraphics
                 swapped = false;
                 for(int i = 0; i < genericPositions.Count()-1; i++)
                 {
-                    if( ((GameSprite)ScreenGraphics[i]).GetPositionZ() > ((GameSprite)ScreenGraphics[i+1]).GetPositionZ())
+                    if( ((GameSprite)ScreenGraphics[genericPositions[i]]).GetPositionZ() > ((GameSprite)ScreenGraphics[genericPositions[i+1]]).GetPositionZ())
                     {
-                        int temp = 0;
-                        temp = genericPositions[i];
-                        genericPositions[i] = genericPositions[i+1];
-                        genericPositions[i+1] = temp;
+                        ScreenGraphic temp = ScreenGraphics[genericPositions[i]];
+                        ScreenGraphics[genericPositions[i]] = ScreenGraphics[genericPositions[i+1]];
+                        ScreenGraphics[genericPositions[i+1]] = temp;
                         swapped = true;
                     }
                 }
@@ -697,12 +696,12 @@ namespace GameObjects.GameGraphics
             if (rectangleA.Top < rectangleB.Top)
             {
                 yTopRectangle = rectangleB.Top;
-                rec2YOffSet = yTopRectangle - rectangleA.Top;
+                rec1YOffSet = yTopRectangle - rectangleA.Top;
             }
             else
             {
                 yTopRectangle = rectangleA.Top;
-                rec1YOffSet = yTopRectangle - rectangleB.Top;
+                rec2YOffSet = yTopRectangle - rectangleB.Top;
             }
 
             //Define which rectangles full-height and which is off by how much on the Y.
@@ -791,12 +790,12 @@ namespace GameObjects.GameGraphics
             if (rectangleA.Top < rectangleB.Top)
             {
                 yTopRectangle = rectangleB.Top;
-                rec2YOffSet = yTopRectangle - rectangleA.Top;
+                rec1YOffSet = yTopRectangle - rectangleA.Top;
             }
             else
             {
                 yTopRectangle = rectangleA.Top;
-                rec1YOffSet = yTopRectangle - rectangleB.Top;
+                rec2YOffSet = yTopRectangle - rectangleB.Top;
             }
 
             //Define which rectangles full-height and which is off by how much on the Y.
@@ -910,12 +909,12 @@ namespace GameObjects.GameGraphics
             if (rectangleA.Top < rectangleB.Top)
             {
                 yTopRectangle = rectangleB.Top;
-                rec2YOffSet = yTopRectangle - rectangleA.Top;
+                rec1YOffSet = yTopRectangle - rectangleA.Top;
             }
             else
             {
                 yTopRectangle = rectangleA.Top;
-                rec1YOffSet = yTopRectangle - rectangleB.Top;
+                rec2YOffSet = yTopRectangle - rectangleB.Top;
             }
 
             //Define which rectangles full-height and which is off by how much on the Y.
