@@ -25,7 +25,12 @@ namespace ColourQuiz.Tests
         {
             this.driver = driver;
             driver.StepUntil(() => !(GameScreenManager.CurrentScreen is LoadingScreen), 20);
-            driver.Do(() => GameScreenManager.ChangeScreen(new PlayGameScreen()));
+            driver.Do(() =>
+            {
+                GameScreenManager.ChangeScreen(new PlayGameScreen());
+                SharedValues.Players[0].GamePad.TouchLocationStatesAllowed = new List<Microsoft.Xna.Framework.Input.Touch.TouchLocationState>
+                    { Microsoft.Xna.Framework.Input.Touch.TouchLocationState.Pressed, Microsoft.Xna.Framework.Input.Touch.TouchLocationState.Moved };
+            });
         }
 
         /// <summary>
@@ -276,6 +281,8 @@ namespace ColourQuiz.Tests
                 SharedValues.DebugOutPutText.RemoveAllDebugOutput();
                 Assert.DoesNotContain(SpriteBatchActions.ScreenGraphics, graphic => graphic.GraphicName == "Speed*");
 
+                // a tap, not a touch held over frames, switches the grid
+                SharedValues.Players[0].GamePad.TouchLocationStatesAllowed = new List<Microsoft.Xna.Framework.Input.Touch.TouchLocationState> { Microsoft.Xna.Framework.Input.Touch.TouchLocationState.Pressed };
                 GamePlayerTouchBoxes.AddIDAsRectangle("SPACE", new Rectangle(0, 0, 50, 50));
                 GameRuleManager.AddBeforeUpdateRule(new Rule_GameDebugLines());
             });

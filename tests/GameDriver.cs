@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO.IsolatedStorage;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
@@ -116,9 +117,23 @@ namespace ColourQuiz.Tests
                 while (!condition())
                 {
                     Assert.True(DateTime.Now < deadline, "the game did not get there in " + seconds + " seconds");
-                    Game.RunOneFrame();
+                    Frame();
                 }
             });
+        }
+
+        // The game's own loop reads the window's events (keys, touches, the phone's buttons) before each frame
+        private static readonly FieldInfo platform = typeof(Game).GetField("Platform", BindingFlags.NonPublic | BindingFlags.Instance);
+        private static readonly MethodInfo readEvents = typeof(Game).Assembly.GetType("Microsoft.Xna.Framework.SdlGamePlatform")
+            .GetMethod("SdlRunLoop", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        /// <summary>
+        /// One frame as the game's own loop runs it
+        /// </summary>
+        private void Frame()
+        {
+            readEvents.Invoke(platform.GetValue(Game), null);
+            Game.RunOneFrame();
         }
 
         public void StepFor(double seconds)
@@ -147,19 +162,16 @@ namespace ColourQuiz.Tests
         }
 
         /// <summary>
-        /// A press and release of the keyboard's key, as SDL reports one: the key's scan code and key code
+        /// A press (or a release) of the keyboard's key, as SDL reports one: the key's scan code and key code
         /// </summary>
-        public static void PressKey(int scanCode, int keyCode)
+        public static void Key(int scanCode, int keyCode, bool down)
         {
-            foreach (uint type in new uint[] { 0x300, 0x301 })
-            {
-                byte[] keyboardEvent = new byte[56];
-                BitConverter.GetBytes(type).CopyTo(keyboardEvent, 0);
-                keyboardEvent[12] = (byte)(type == 0x300 ? 1 : 0);
-                BitConverter.GetBytes(scanCode).CopyTo(keyboardEvent, 16);
-                BitConverter.GetBytes(keyCode).CopyTo(keyboardEvent, 20);
-                SDL_PushEvent(keyboardEvent);
-            }
+            byte[] keyboardEvent = new byte[56];
+            BitConverter.GetBytes(down ? 0x300 : 0x301).CopyTo(keyboardEvent, 0);
+            keyboardEvent[12] = (byte)(down ? 1 : 0);
+            BitConverter.GetBytes(scanCode).CopyTo(keyboardEvent, 16);
+            BitConverter.GetBytes(keyCode).CopyTo(keyboardEvent, 20);
+            SDL_PushEvent(keyboardEvent);
         }
 
         /// <summary>
@@ -167,7 +179,8 @@ namespace ColourQuiz.Tests
         /// </summary>
         public static void PressBack()
         {
-            PressKey(41, 27);
+            Key(41, 27, true);
+            Key(41, 27, false);
         }
     }
 

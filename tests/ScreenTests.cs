@@ -11,6 +11,7 @@ using GameObjects.GameScreens;
 using GameObjects.GameScreens.ScreenTransitions;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input.Touch;
 using SelriBex.GameObjects.GameScreens;
 using Xunit;
 
@@ -28,6 +29,8 @@ namespace ColourQuiz.Tests
         {
             this.driver = driver;
             driver.StepUntil(() => !(GameScreenManager.CurrentScreen is LoadingScreen), 20);
+            // the pad's own touch states, whichever game used it before
+            driver.Do(() => SharedValues.Players[0].GamePad.TouchLocationStatesAllowed = new List<TouchLocationState> { TouchLocationState.Pressed, TouchLocationState.Moved });
         }
 
         private static readonly Rectangle ButtonArea = new Rectangle(100, 200, 80, 40);
@@ -55,6 +58,14 @@ namespace ColourQuiz.Tests
             return driver.Get(() => GameScreenManager.CurrentScreen);
         }
 
+        /// <summary>
+        /// Whether the game went to the screen expected (compared here, on the test's thread, without showing them)
+        /// </summary>
+        private static void WentTo(object expected, object screen)
+        {
+            Assert.True(ReferenceEquals(expected, screen), "the game went to " + screen?.GetType().Name + ", not to the screen expected");
+        }
+
         private static void TapButton()
         {
             GameDriver.Tap(ButtonArea.Center);
@@ -64,17 +75,17 @@ namespace ColourQuiz.Tests
         public void TheButtonRulesGoToTheirScreenWhenTheirButtonIsTouched()
         {
             PlayGameScreen to = new PlayGameScreen();
-            Assert.Same(to, Leave(new PlayGameScreen(), () =>
+            WentTo(to, Leave(new PlayGameScreen(), () =>
             {
                 GamePlayerTouchBoxes.AddButtonAsRectangle(GamePadButton.START, ButtonArea);
                 GameRuleManager.AddBeforeUpdateRule(new Rule_StartWithStartButton(to));
             }, TapButton));
-            Assert.Same(to, Leave(new PlayGameScreen(), () =>
+            WentTo(to, Leave(new PlayGameScreen(), () =>
             {
                 GamePlayerTouchBoxes.AddButtonAsRectangle(GamePadButton.A, ButtonArea);
                 GameRuleManager.AddBeforeUpdateRule(new Rule_GotoScreenWithButton(to, GamePadButton.A));
             }, TapButton));
-            Assert.Same(to, Leave(new PlayGameScreen(), () =>
+            WentTo(to, Leave(new PlayGameScreen(), () =>
             {
                 GamePlayerTouchBoxes.AddIDAsRectangle("B", ButtonArea);
                 GameRuleManager.AddBeforeUpdateRule(new Rule_GotoScreenWithButton(to, GamePadButton.B));
@@ -85,14 +96,14 @@ namespace ColourQuiz.Tests
         public void TheSpriteRulesGoToTheirScreenWhenTheirSpriteIsTouched()
         {
             PlayGameScreen to = new PlayGameScreen();
-            Assert.Same(to, Leave(new PlayGameScreen(), () => GameRuleManager.AddBeforeUpdateRule(new Rule_StartWithSpriteTouched(Button("Start*"), to)), TapButton));
-            Assert.Same(to, Leave(new PlayGameScreen(), () => GameRuleManager.AddBeforeUpdateRule(new Rule_StartWithSpriteTouched(Button("Start*"), false, to)), TapButton));
-            Assert.Same(to, Leave(new PlayGameScreen(), () => GameRuleManager.AddBeforeUpdateRule(new Rule_StartWithSpriteTouched(Button("Start*"), true, to)), TapButton));
-            Assert.Same(to, Leave(new PlayGameScreen(), () => new GoToScreenButton(Button("Go*"), to), TapButton));
-            Assert.Same(GameScreenManager.ReturnToScreen, Leave(new PlayGameScreen(), () => GameRuleManager.AddBeforeUpdateRule(new Rule_MenuScreenWithSpriteTouched(Button("Menu*"))), TapButton));
+            WentTo(to, Leave(new PlayGameScreen(), () => GameRuleManager.AddBeforeUpdateRule(new Rule_StartWithSpriteTouched(Button("Start*"), to)), TapButton));
+            WentTo(to, Leave(new PlayGameScreen(), () => GameRuleManager.AddBeforeUpdateRule(new Rule_StartWithSpriteTouched(Button("Start*"), false, to)), TapButton));
+            WentTo(to, Leave(new PlayGameScreen(), () => GameRuleManager.AddBeforeUpdateRule(new Rule_StartWithSpriteTouched(Button("Start*"), true, to)), TapButton));
+            WentTo(to, Leave(new PlayGameScreen(), () => new GoToScreenButton(Button("Go*"), to), TapButton));
+            WentTo(GameScreenManager.ReturnToScreen, Leave(new PlayGameScreen(), () => GameRuleManager.AddBeforeUpdateRule(new Rule_MenuScreenWithSpriteTouched(Button("Menu*"))), TapButton));
 
             PlayGameScreen other = new PlayGameScreen();
-            Assert.Same(other, Leave(new PlayGameScreen(), () =>
+            WentTo(other, Leave(new PlayGameScreen(), () =>
             {
                 GameSprite second = Button("Second*");
                 second.Position = new Rectangle(ButtonArea.X, ButtonArea.Y + 100, ButtonArea.Width, ButtonArea.Height);
@@ -107,7 +118,7 @@ namespace ColourQuiz.Tests
         {
             PlayGameScreen next = new PlayGameScreen();
             Texture2D background = driver.Get(() => TextureStore.GetTexture("Pixel"));
-            Assert.Same(next, Leave(new MenuScreen(background, next), () => GamePlayerTouchBoxes.AddButtonAsRectangle(GamePadButton.START, ButtonArea), TapButton));
+            WentTo(next, Leave(new MenuScreen(background, next), () => GamePlayerTouchBoxes.AddButtonAsRectangle(GamePadButton.START, ButtonArea), TapButton));
 
             MenuScreen withoutRules = new MenuScreen(background, next, false);
             driver.Do(() =>
@@ -117,12 +128,12 @@ namespace ColourQuiz.Tests
             });
             TapButton();
             driver.StepFor(0.5);
-            Assert.Same(withoutRules, driver.Get(() => GameScreenManager.CurrentScreen));
-            Assert.Same(next, Leave(withoutRules, () => { }, GameDriver.PressBack));
+            WentTo(withoutRules, driver.Get(() => GameScreenManager.CurrentScreen));
+            WentTo(next, Leave(withoutRules, () => { }, GameDriver.PressBack));
 
             PlayGameScreen playing = new PlayGameScreen();
-            Assert.Same(next, Leave(playing, () => GameRuleManager.AddBeforeUpdateRule(new Rule_ExitWithBackButton()), GameDriver.PressBack));
-            Assert.Same(GameScreenManager.ReturnToScreen, Leave(new PlayGameScreen(), () => GameRuleManager.AddBeforeUpdateRule(new Rule_MenuScreenWithBackButton()), GameDriver.PressBack));
+            WentTo(next, Leave(playing, () => GameRuleManager.AddBeforeUpdateRule(new Rule_ExitWithBackButton()), GameDriver.PressBack));
+            WentTo(GameScreenManager.ReturnToScreen, Leave(new PlayGameScreen(), () => GameRuleManager.AddBeforeUpdateRule(new Rule_MenuScreenWithBackButton()), GameDriver.PressBack));
         }
 
         /// <summary>
@@ -174,13 +185,13 @@ namespace ColourQuiz.Tests
             TileTransition transition = new TileTransition { Name = "Tiles" };
             for (int change = 1; change <= 2; change++)
             {
-                Assert.Same(to, Leave(from, () =>
+                WentTo(to, Leave(from, () =>
                 {
                     from.TransitionScreen = transition;
                     GameRuleManager.AddBeforeUpdateRule(new Rule_StartWithSpriteTouched(Button("Start*"), to));
                 }, TapButton));
                 Assert.Equal(change, transition.Plays);
-                Assert.Same(from, GameScreenManager.PreviousScreen);
+                WentTo(from, GameScreenManager.PreviousScreen);
             }
             Assert.Equal(new[] { new Point(0, 0), new Point(180, 0), new Point(0, 296), new Point(180, 296) },
                 transition.Tiles.Select(tile => tile.MySprite.Position.Location));
@@ -227,11 +238,11 @@ namespace ColourQuiz.Tests
                 Assert.DoesNotContain(SpriteBatchActions.ScreenGraphics.OfType<GameText>(), text => text.Value == "Paused");
             });
 
-            Assert.Same(GameScreenManager.ReturnToScreen, Leave(new PlayGameScreen(), () => GameRuleManager.AddBeforeUpdateRule(new Rule_DisplayGameOverOverLayBox()), () =>
+            WentTo(GameScreenManager.ReturnToScreen, Leave(new PlayGameScreen(), () => GameRuleManager.AddBeforeUpdateRule(new Rule_DisplayGameOverOverLayBox()), () =>
             {
                 Assert.True(driver.Get(overlayShown));
                 driver.StepFor(4);
-                Assert.Same(typeof(PlayGameScreen), driver.Get(() => GameScreenManager.CurrentScreen.GetType()));
+                WentTo(typeof(PlayGameScreen), driver.Get(() => GameScreenManager.CurrentScreen.GetType()));
             }));
             Assert.False(driver.Get(overlayShown));
         }
@@ -250,7 +261,7 @@ namespace ColourQuiz.Tests
             }
             Assert.Equal(options.GameOptions["Sound"].Position.Bottom + options.GapBetweenOptions, options.GameOptions["Speed"].Position.Y);
 
-            Assert.Same(next, Leave(options, () => GamePlayerTouchBoxes.AddButtonAsRectangle(GamePadButton.START, ButtonArea), () =>
+            WentTo(next, Leave(options, () => GamePlayerTouchBoxes.AddButtonAsRectangle(GamePadButton.START, ButtonArea), () =>
             {
                 Color[] pixels = driver.Get(() =>
                 {

@@ -430,7 +430,7 @@ namespace GameObjects.GamePlayers.GamePad
 					break;
 			}
 
-			GamePlayerTouchBoxes.RemoveTouchButtonRectangle( GamePadButton.DPAD_UP );
+			GamePlayerTouchBoxes.RemoveTouchButtonRectangle( GamePadButton.DPAD_RIGHT );
 			GamePlayerTouchBoxes.RemoveTouchButtonRectangle( GamePadButton.DPAD_LEFT );
 
 			GamePlayerTouchBoxes.RemoveTouchButtonTriangle( GamePadButton.DPAD_UP );
@@ -438,10 +438,12 @@ namespace GameObjects.GamePlayers.GamePad
 			GamePlayerTouchBoxes.RemoveTouchButtonTriangle( GamePadButton.DPAD_LEFT );
 			GamePlayerTouchBoxes.RemoveTouchButtonTriangle( GamePadButton.DPAD_RIGHT );
 
-			GamePlayerTouchBoxes.RemoveTouchBoxWithId( JoyPadButtonA );
-			GamePlayerTouchBoxes.RemoveTouchBoxWithId( JoyPadButtonB );
-			GamePlayerTouchBoxes.RemoveTouchBoxWithId( JoyPadButtonX );
-			GamePlayerTouchBoxes.RemoveTouchBoxWithId( JoyPadButtonY );
+			// the buttons were added as touch boxes of buttons (SetTouchBox, AddButtonToTouchBox)
+			foreach ( GameSprite button in new GameSprite[] { JoyPadButtonA, JoyPadButtonB, JoyPadButtonX, JoyPadButtonY, JoyPadButtonStart } )
+			{
+				if ( button != null )
+					GamePlayerTouchBoxes.PlayerTouchBox.Remove( button );
+			}
 		}
 
 		public static void SetJoyPadSideRight()

@@ -269,7 +269,8 @@ namespace GameObjects.GamePlayers.GamePad
                 foreach (TouchLocation tl in state)
                 {
                     if (((tl.State == TouchLocationState.Pressed) && touchLocationStates.Contains(TouchLocationState.Pressed))
-                        || ((tl.State == TouchLocationState.Moved) && touchLocationStates.Contains(TouchLocationState.Moved)))
+                        || ((tl.State == TouchLocationState.Moved) && touchLocationStates.Contains(TouchLocationState.Moved))
+                        || ((tl.State == TouchLocationState.Released) && touchLocationStates.Contains(TouchLocationState.Released)))
                     {
                         obj.AddRange(GamePlayerTouchBoxes.CheckIDTouchedLocation(tl.Position.X, tl.Position.Y));
 
@@ -314,6 +315,8 @@ namespace GameObjects.GamePlayers.GamePad
                 {
                     currentlyPressed.AddRange(CheckGamePadState(this.PadState));
                     currentlyPressed.AddRange(CheckTouchState());
+                    // the keyboard's keys press the buttons they stand for (GameKeyboardKeys.PlayerKeys)
+                    currentlyPressed.AddRange(GameObjects.GamePlayers.Keyboard.GameKeyboardKeys.PlayerKeys.Where(key => Index == PlayerIndex.One && Microsoft.Xna.Framework.Input.Keyboard.GetState().IsKeyDown(key.Value)).Select(key => key.Key));
                 }
                 this.KeyPressLock = DateTime.Now.AddMilliseconds(this.MaxKeyPressLock);
             }
