@@ -52,13 +52,14 @@ namespace GameObjects.GameScores
                 BestLevelScores.Add(level, levelTime);
             }
 
-            int count = BestLevelScores.Count();
+            // a line a level from level 1, a level with no score on an empty line
+            int count = BestLevelScores.Keys.Max();
 
             string[] values = new string[count];
 
             for (int i = 0; i < count; i++)
             {
-                values[i] = BestLevelScores[i + 1].Ticks.ToString();
+                values[i] = BestLevelScores.ContainsKey(i + 1) ? BestLevelScores[i + 1].Ticks.ToString() : "";
             }
 
             TextFileLoader.WriteToFile(ScoreBoardFileName, values);

@@ -17,7 +17,10 @@ namespace GameObjects.GameLoaders
             {
                 iso.DeleteFile(Filename);
             }
-            iso.CreateFile(Filename).Close();
+            if (!iso.FileExists(Filename))
+            {
+                iso.CreateFile(Filename).Close();
+            }
 
         }
         public static void WriteToFile(string Filename, string data)
