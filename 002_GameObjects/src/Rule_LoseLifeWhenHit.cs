@@ -122,7 +122,7 @@ namespace GameObjects.GameRules
                                 player.Lifes--;
                                 HandleLostLife();
                             }
-                            else
+                            if (player.Lifes == 0)
                             {
                                 HandleAllLifesLost();
                             }

@@ -647,7 +647,7 @@ namespace GameObjects.GameGraphics
             }
             else
             {
-                return new Rectangle(tFirstPixWidth, tFirstPixHeight, (TopMostPixWidth - tFirstPixWidth), (BottomMostPixHeight - tFirstPixHeight));
+                return new Rectangle(tFirstPixWidth, tFirstPixHeight, (TopMostPixWidth - tFirstPixWidth) + 1, (BottomMostPixHeight - tFirstPixHeight) + 1);
             }
         }
 

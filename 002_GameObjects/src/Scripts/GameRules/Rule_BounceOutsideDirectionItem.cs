@@ -175,7 +175,7 @@ namespace GameObjects.GameRules
 
                         directionItem.YDirection = MovingDirectionModifier.INCREASE;
 
-                        mySprite.ModifyPosition(mySprite.Position.X, mySprite.Position.Y + (mySprite.Position.Top - box.Bottom));
+                        mySprite.ModifyPosition(mySprite.Position.X, mySprite.Position.Y + (box.Bottom - mySprite.Position.Top));
                     }
                 }
             }
@@ -207,7 +207,7 @@ namespace GameObjects.GameRules
 
                         directionItem.XDirection = MovingDirectionModifier.INCREASE;
 
-                        mySprite.ModifyPosition(mySprite.Position.X + (mySprite.Position.Left - box.Right), mySprite.Position.Y);
+                        mySprite.ModifyPosition(mySprite.Position.X + (box.Right - mySprite.Position.Left), mySprite.Position.Y);
 
                         return;
                     }

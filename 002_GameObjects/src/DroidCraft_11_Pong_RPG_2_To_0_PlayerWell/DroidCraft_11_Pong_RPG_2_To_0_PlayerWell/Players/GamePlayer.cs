@@ -22,7 +22,7 @@ namespace GameObjects.GamePlayers
         GameLevel _level;
 
         GameText _lifesText = null;
-        GameScore _score;
+        GameScore _score = new GameScore();
         EnergyBar _energyBar;
 
         GamePlayerAI _gameAI;

@@ -45,6 +45,8 @@ namespace GameObjects.GameItems.Items
         {
             XSpeed = xSpeed;
             YSpeed = ySpeed;
+            startXSpeed = xSpeed;
+            startYSpeed = ySpeed;
             XDirection = xDirection;
             YDirection = yDirection;
         }

@@ -15,6 +15,7 @@ namespace GameObjects.GameRules
         GameBoxSprite _goalCompleteBox = null;
         GameSprite _movingItemSprite = null;
         bool isDisplayed = false;
+        bool stillInGoal = false;
 
         public bool CompleteWhenTouch;
         public bool CompleteWhenEqual;
@@ -138,6 +139,11 @@ namespace GameObjects.GameRules
                 CheckGoalComplete_BoxRectangleCollide();
 
                 AdditionalChecks();
+
+                // a goal scores once: the item must leave the goal before it can score again
+                bool inGoal = CriteriaMatched;
+                CriteriaMatched = inGoal && !stillInGoal;
+                stillInGoal = inGoal;
 
                 if (CriteriaMatched == true)
                 {

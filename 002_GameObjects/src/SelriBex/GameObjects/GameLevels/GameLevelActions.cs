@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GameObjects.GamePlayers;
+using GameObjects.GameScreens;
 
 namespace GameObjects.GameLevels
 {
@@ -116,7 +117,7 @@ namespace GameObjects.GameLevels
         {
             if (GameLevelList != null)
             {
-                if (level < GameLevelList.Count)
+                if (level >= 0 && level < GameLevelList.Count)
                 {
                     if (player.Level == null)
                     {
@@ -129,6 +130,13 @@ namespace GameObjects.GameLevels
                     if(player.Level.LevelText != null)
                     {
                         player.Level.LevelText.Value = player.Level.LevelNumber.ToString();
+                    }
+
+                    // the level starts now, on the play screen
+                    if (GameScreenManager.CurrentScreen is PlayGameScreen playScreen)
+                    {
+                        playScreen.LevelNumber = player.Level.LevelNumber;
+                        playScreen.LevelStartTime = DateTime.Now;
                     }
                 }
             }
