@@ -138,6 +138,7 @@ namespace GameObjects.GamePlayers
         public void ForceMove(string forceMoveName, int stage)
         {
             MyCurrentMove = GetMoveByName(forceMoveName);
+            MyCurrentMoveStage = stage;
             MyCurrentAnimation = MyCurrentMove.MoveStages[stage].StageAnimation;
             MyCurrentAnimation.StartAnimation();
         }

@@ -98,6 +98,11 @@ namespace GameObjects.GameRules
                             }
 
                         }
+                        else
+                        {//the next stage of the move plays its own animation
+                            Player.PlayerAnimation.MyCurrentAnimation = Player.PlayerAnimation.MyCurrentMove.MoveStages[Player.PlayerAnimation.MyCurrentMoveStage].StageAnimation;
+                            Player.PlayerAnimation.MyCurrentAnimation.StartAnimation();
+                        }
                     }
                     else
                     {

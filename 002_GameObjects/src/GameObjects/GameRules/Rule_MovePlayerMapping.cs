@@ -91,7 +91,7 @@ namespace GameObjects.GameRules
 												CriteriaMatched = true;
 											}
 										} //if
-										return; //only take one 3rd if
+										if ( CriteriaMatched ) return; //only take one 3rd if
 									} //if
 								} //if
 							} //if

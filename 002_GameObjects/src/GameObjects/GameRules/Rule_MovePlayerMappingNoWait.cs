@@ -70,7 +70,7 @@ namespace GameObjects.GameRules
 					{
 							if ( acceptedInput2.Contains( moveButton.Button ) || acceptedInput1.Contains( moveButton.Button.ToString() ) )
 							{
-								if ( Player.PlayerAnimation.MyCurrentMove.MoveName.Contains( moveButton.CurrentMove ) )
+								if ( Player.PlayerAnimation.MyCurrentMove != null && Player.PlayerAnimation.MyCurrentMove.MoveName.Contains( moveButton.CurrentMove ) )
 								{
 									foreach ( AMove move in Player.PlayerAnimation.MovesPossibleList )
 									{
@@ -91,7 +91,7 @@ namespace GameObjects.GameRules
 
 			foreach ( MovePositionMapping moveRule in Player.PlayerAnimation.MovePositionMappingNoWait )
 			{
-				if ( moveRule.CurrentMove.Contains( Player.PlayerAnimation.MyCurrentMove.MoveName ) )
+				if ( Player.PlayerAnimation.MyCurrentMove != null && Player.PlayerAnimation.MyCurrentMove.MoveName.Contains( moveRule.CurrentMove ) )
 				{
 					CriteriaMatched = true;
 					return;
@@ -195,7 +195,8 @@ namespace GameObjects.GameRules
 					{
 						if ( acceptedInput1.Contains( moveButton.Button.ToString() ) || acceptedInput2.Contains( moveButton.Button ) )
 						{
-							if ( Player.PlayerAnimation.MyCurrentMove.MoveName.Contains( moveButton.CurrentMove ) )
+							if ( Player.PlayerAnimation.MyCurrentMove.MoveName.Contains( moveButton.CurrentMove ) &&
+								Player.PlayerAnimation.MovesPossibleList.Exists( move => move.MoveName.Contains( moveButton.NewMove ) ) )
 							{
 								if ( !moveButton.onlyRequiredButtonsPressed ||
 												( moveButton.onlyRequiredButtonsPressed && numberOfInputs == 1 ) )

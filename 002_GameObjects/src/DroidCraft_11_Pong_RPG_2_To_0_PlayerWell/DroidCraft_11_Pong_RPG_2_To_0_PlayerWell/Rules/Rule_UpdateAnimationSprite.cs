@@ -9,6 +9,7 @@ namespace GameObjects.GameRules
 
 
         SpriteAtlasHandler atlasHandler;
+        AnAnimation animation;
 
         GameSprite gameSprite;
 
@@ -29,6 +30,7 @@ namespace GameObjects.GameRules
         {
             this.atlasHandler = handler;
             this.gameSprite = animationSprite.MyGameSprite;
+            this.animation = animationSprite;
         }
 
 
@@ -50,7 +52,19 @@ namespace GameObjects.GameRules
         {
             if (CriteriaMatched == true)
             {
-                gameSprite.ModifySourcePosition(atlasHandler.getNextDestinationRectangle());
+                if (animation == null)
+                {
+                    gameSprite.ModifySourcePosition(atlasHandler.getNextDestinationRectangle());
+                }
+                else if (animation.CurrentSpriteId == animation.MySpriteIdList.Count - 1)
+                {
+                    // the animation's frames, from its first again after its last
+                    animation.StartAnimation();
+                }
+                else
+                {
+                    animation.UpdateMyDisplayedSprite();
+                }
                 SpriteBatchActions.AddScreenGraphics(gameSprite, false);
                 CriteriaMatched = false;
             }

@@ -7,30 +7,26 @@ using GameObjects.GamePlayers;
 
 namespace GameObjects.GameMoveRules
 {
-    public class MRule_CurrentMoveStageIs : GameRule
+    public class MRule_CurrentMoveStageIs : MoveRule
     {
-        private AMove myCurrentMove;
+        private GamePlayer player;
 
         private List<AMove> AllowedMovesList = new List<AMove>();
 
         public MRule_CurrentMoveStageIs(ref GamePlayer p1, List<AMove> movesAllowed)
             : base("Rule_CurrentMoveStageIs - ", "MoveStageIsRule for " + p1.Name)
         {
-            myCurrentMove = p1.PlayerAnimation.MyCurrentMove;
+            player = p1;
             AllowedMovesList.AddRange(movesAllowed);
         }
 
         public override void Check()
         {
             CriteriaMatched = false;
-            if (AllowedMovesList.Contains(myCurrentMove))
+            if (AllowedMovesList.Contains(player.PlayerAnimation.MyCurrentMove))
             {
                 CriteriaMatched = true;
             }
-        }
-
-        public override void Action()
-        {
         }
     }
 }

@@ -5,7 +5,7 @@ using GameObjects.GameMoves;
 
 namespace GameObjects.GameMoveRules
 {
-    public class MRule_X_B_MoreThan_A : GameRule
+    public class MRule_X_B_MoreThan_A : MoveRule
     {
         private GamePlayer Player;
 
@@ -25,10 +25,6 @@ namespace GameObjects.GameMoveRules
             {
                 CriteriaMatched = true;
             }
-        }
-
-        public override void Action()
-        {
         }
     }
 }

@@ -29,6 +29,13 @@ namespace GameObjects.GamePlayers.AI
             {
                 CurrentNumber = (int)NextNumber;
                 NextNumber = null;
+
+                // the number picks the player's next move among those possible, once its move is over
+                if (Player != null && Player.PlayerAnimation.MovesPossibleList.Count > 0 &&
+                    (Player.PlayerAnimation.MyCurrentMove == null || Player.PlayerAnimation.MyCurrentAnimation.Finished))
+                {
+                    Player.PlayerAnimation.ForceMove(Player.PlayerAnimation.MovesPossibleList[CurrentNumber % Player.PlayerAnimation.MovesPossibleList.Count].MoveName);
+                }
             }
         }
     }

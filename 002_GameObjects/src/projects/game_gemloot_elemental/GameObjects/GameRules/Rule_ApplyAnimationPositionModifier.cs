@@ -122,7 +122,8 @@ namespace GameObjects.GameRules
                 (Player.PlayerAnimation.MyCurrentAnimation != null) && 
                 (Player.PlayerAnimation.MyCurrentAnimation.MySpriteIdList.Count > 0) &&
                 (Player.PlayerAnimation.MyCurrentAnimation.MySpriteIdList.Count > Player.PlayerAnimation.MyCurrentAnimation.CurrentSpriteId) &&
-                (Player.TargetPlayer != null)
+                (Player.TargetPlayer != null) &&
+                (Player.TargetPlayer.PlayerAnimation.MyCurrentAnimation != null)
                 )
             {
                 if (AnimationPositionModifier.GetAnimationPositionModifier(
