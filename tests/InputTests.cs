@@ -195,7 +195,12 @@ namespace ColourQuiz.Tests
             }
             finally
             {
-                driver.Do(() => pad.MaxKeyPressLock = 1);
+                driver.Do(() =>
+                {
+                    pad.MaxKeyPressLock = 1;
+                    pad.KeyPressLock = System.DateTime.Now;
+                    pad.KeyIdPressLock = System.DateTime.Now;
+                });
             }
         }
 
