@@ -28,8 +28,7 @@ namespace ColourQuiz.Tests
             driver.Do(() =>
             {
                 GameScreenManager.ChangeScreen(new PlayGameScreen());
-                SharedValues.Players[0].GamePad.TouchLocationStatesAllowed = new List<Microsoft.Xna.Framework.Input.Touch.TouchLocationState>
-                    { Microsoft.Xna.Framework.Input.Touch.TouchLocationState.Pressed, Microsoft.Xna.Framework.Input.Touch.TouchLocationState.Moved };
+                GameDriver.PadTouchStatesAsNew();
             });
         }
 

@@ -70,6 +70,14 @@ namespace ColourQuiz.Tests
         }
 
         /// <summary>
+        /// Player one's pad takes the touch states a new pad takes, whichever game set others before
+        /// </summary>
+        public static void PadTouchStatesAsNew()
+        {
+            SharedValues.Players[0].GamePad.TouchLocationStatesAllowed = new GameObjects.GamePlayers.GamePad.GamePlayerPad().TouchLocationStatesAllowed;
+        }
+
+        /// <summary>
         /// A quiz game starts with no rounds and no questions but its own, as in a new process
         /// </summary>
         public static void ForgetEarlierQuizzes()

@@ -31,7 +31,7 @@ namespace ColourQuiz.Tests
             driver.Do(() =>
             {
                 GameScreenManager.ChangeScreen(new PlayGameScreen());
-                SharedValues.Players[0].GamePad.TouchLocationStatesAllowed = new List<TouchLocationState> { TouchLocationState.Pressed, TouchLocationState.Moved };
+                GameDriver.PadTouchStatesAsNew();
                 GameRuleManager.AddBeforeUpdateRule(recorder);
             });
         }

@@ -12,7 +12,6 @@ using GameObjects.GamePlayers.GamePad;
 using GameObjects.GameRules;
 using GameObjects.GameScreens;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Input.Touch;
 using Xunit;
 
 namespace ColourQuiz.Tests
@@ -37,7 +36,7 @@ namespace ColourQuiz.Tests
             driver.Do(() =>
             {
                 GameScreenManager.ChangeScreen(new PlayGameScreen());
-                SharedValues.Players[0].GamePad.TouchLocationStatesAllowed = new List<TouchLocationState> { TouchLocationState.Pressed, TouchLocationState.Moved };
+                GameDriver.PadTouchStatesAsNew();
 
                 // a fighter on the cells of the keyboard's atlas: 9 across and 4 down
                 SpriteAtlasHandler atlas = new SpriteAtlasHandler(TextureStore.GetTexture("InputText"), 4, 9);

@@ -11,7 +11,6 @@ using GameObjects.GameScreens;
 using GameObjects.GameScreens.ScreenTransitions;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Input.Touch;
 using SelriBex.GameObjects.GameScreens;
 using Xunit;
 
@@ -29,8 +28,7 @@ namespace ColourQuiz.Tests
         {
             this.driver = driver;
             driver.StepUntil(() => !(GameScreenManager.CurrentScreen is LoadingScreen), 20);
-            // the pad's own touch states, whichever game used it before
-            driver.Do(() => SharedValues.Players[0].GamePad.TouchLocationStatesAllowed = new List<TouchLocationState> { TouchLocationState.Pressed, TouchLocationState.Moved });
+            driver.Do(GameDriver.PadTouchStatesAsNew);
         }
 
         private static readonly Rectangle ButtonArea = new Rectangle(100, 200, 80, 40);

@@ -1,14 +1,14 @@
 // Stand-in for the phone's Back key: the keyboard's Escape key stands in for it.
 // MonoGame's Android platform gives the Back key as the Back button of player one's GamePad; here the
 // phone's buttons are an SDL virtual game controller, so MonoGame DesktopGL reads Back the same way.
+// The touch screen hands it the window's key events and a turn once a drawn frame.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Microsoft.Xna.Framework;
 
 namespace Android.Views
 {
-    internal class BackKey : GameComponent
+    internal class BackKey
     {
         private const uint KeyDown = 0x300;
         private const uint KeyUp = 0x301;
@@ -16,14 +16,6 @@ namespace Android.Views
         private const int GameControllerType = 1;
         private const int ButtonCount = 15;
         private const int BackButton = 4;
-
-        private delegate int EventFilter(IntPtr userData, IntPtr sdlEvent);
-
-        [DllImport("libSDL2-2.0.so.0")]
-        private static extern void SDL_AddEventWatch(EventFilter filter, IntPtr userData);
-
-        [DllImport("libSDL2-2.0.so.0")]
-        private static extern void SDL_DelEventWatch(EventFilter filter, IntPtr userData);
 
         [DllImport("libSDL2-2.0.so.0")]
         private static extern int SDL_JoystickAttachVirtual(int type, int axes, int buttons, int hats);
@@ -46,14 +38,10 @@ namespace Android.Views
         [DllImport("libSDL2-2.0.so.0")]
         private static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
 
-        // SDL keeps only a pointer to the watch, so it is kept here for as long as the process lives
-        private static readonly EventFilter watch = OnSdlEvent;
         private static readonly Queue<bool> presses = new Queue<bool>();
         private readonly IntPtr phoneButtons;
-        private DateTime nextFrame = DateTime.Now;
 
-        public BackKey(Game game)
-            : base(game)
+        public BackKey()
         {
             int buttons = 0;
             while (buttons < SDL_NumJoysticks() && !SDL_JoystickIsVirtual(buttons))
@@ -65,11 +53,9 @@ namespace Android.Views
                 buttons = SDL_JoystickAttachVirtual(GameControllerType, 0, ButtonCount, 0);
             }
             phoneButtons = SDL_JoystickOpen(buttons);
-            SDL_DelEventWatch(watch, IntPtr.Zero);
-            SDL_AddEventWatch(watch, IntPtr.Zero);
         }
 
-        private static int OnSdlEvent(IntPtr userData, IntPtr sdlEvent)
+        public static void OnSdlEvent(IntPtr sdlEvent)
         {
             // SDL_KeyboardEvent: type at 0, repeat at 13, the key's code (keysym.sym) at 20
             uint type = (uint)Marshal.ReadInt32(sdlEvent, 0);
@@ -80,21 +66,14 @@ namespace Android.Views
                     presses.Enqueue(type == KeyDown);
                 }
             }
-            return 1;
         }
 
         /// <summary>
-        /// Hands on the key's presses and releases, one a frame, so that the frame's drawing sees each: the buttons'
-        /// state is brought up to date once a frame (a frame's extra updates, when it runs late, are passed over),
-        /// and a release waits until the press is seen
+        /// Hands on the key's presses and releases, one a drawn frame, so that the frame's drawing sees each: the
+        /// buttons' state is brought up to date, and a release waits until the press is seen
         /// </summary>
-        public override void Update(GameTime gameTime)
+        public void NextFrame()
         {
-            if (DateTime.Now < nextFrame)
-            {
-                return;
-            }
-            nextFrame = DateTime.Now.AddMilliseconds(10);
             SDL_JoystickUpdate();
             lock (presses)
             {

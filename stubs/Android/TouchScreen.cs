@@ -1,6 +1,7 @@
 // Stand-in for the phone's touch screen: the mouse's left button stands in for the finger.
 // Each press and release that SDL reports in the game's window is handed to MonoGame's TouchPanel
 // as a touch, through the entry that MonoGame's Android platform uses for the screen's touches.
+// The phone's Back key (BackKey) gets the window's key events and its turn each frame from here.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -30,6 +31,7 @@ namespace Android.Views
         // SDL keeps only a pointer to the watch, so it is kept here for as long as the process lives
         private static readonly EventFilter watch = OnSdlEvent;
         private static readonly Queue<TouchLocation> touches = new Queue<TouchLocation>();
+        private readonly BackKey backKey = new BackKey();
         private DateTime nextFrame = DateTime.Now;
 
         private TouchScreen(Game game)
@@ -47,7 +49,6 @@ namespace Android.Views
         {
             Game game = (Game)typeof(Game).GetProperty("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             game.Components.Add(new TouchScreen(game));
-            game.Components.Add(new BackKey(game));
 
             GameObjects.GameManager.ScreenSizeItem phone = GameObjects.GameManager.SharedValues.TargetScreenSize;
             GraphicsDeviceManager screen = (GraphicsDeviceManager)game.Services.GetService(typeof(IGraphicsDeviceManager));
@@ -58,6 +59,7 @@ namespace Android.Views
 
         private static int OnSdlEvent(IntPtr userData, IntPtr sdlEvent)
         {
+            BackKey.OnSdlEvent(sdlEvent);
             // SDL_MouseButtonEvent: type at 0, button at 16, x at 20 and y at 24, in the window's pixels
             uint type = (uint)Marshal.ReadInt32(sdlEvent, 0);
             if ((type == MouseButtonDown || type == MouseButtonUp) && Marshal.ReadByte(sdlEvent, 16) == LeftButton)
@@ -83,6 +85,7 @@ namespace Android.Views
                 return;
             }
             nextFrame = DateTime.Now.AddMilliseconds(10);
+            backKey.NextFrame();
             lock (touches)
             {
                 while (touches.Count > 0)

@@ -95,21 +95,6 @@ namespace GameObjects.GameScreens
             SpriteBatchActions.DrawSpriteBatch();
         }
 
-        public override void Update()
-        {
-            // Check and Action before update rules
-            GameRuleManager.CheckAllBeforeUpdateRules();
-            GameRuleManager.ActionAllBeforeUpdateRules();
-
-            SpriteBatchActions.DrawSpriteBatch();
-
-            // Check and Action after update rules
-            GameRuleManager.CheckAllAfterUpdateRules();
-            GameRuleManager.ActionAllAfterUpdateRules();
-
-            GameManagers.GameManager.ResetGamePadInput();
-        }
-
         public override void Initialize()
         {
             // Clear Screen Graphics
