@@ -210,7 +210,8 @@ namespace ColourQuiz.Tests
                 key.Rotation = MathHelper.Pi;
                 SpriteBatchActions.AddScreenGraphics(key);
                 Color[] pixels = Draw();
-                Assert.Equal(Color.Red, At(pixels, 120, 120));
+                Assert.Equal(Color.Red, At(pixels, 140, 120));
+                Assert.Equal(Color.Black, At(pixels, 95, 120));
             });
         }
 

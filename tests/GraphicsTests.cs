@@ -79,7 +79,7 @@ namespace ColourQuiz.Tests
         }
 
         [Fact]
-        public void AnAnimationShowsEachOfItsSpritesInTurnAndTellsWhenTheLastIsShown()
+        public void AnAnimationShowsEachOfItsSpritesInTurnAndTellsWhenTheLastHasBeenShown()
         {
             driver.Do(() =>
             {
@@ -91,6 +91,8 @@ namespace ColourQuiz.Tests
                 Assert.Equal(atlas.destinationRectangle(3), sprite.SourcePosition);
                 Assert.False(animation.UpdateMyDisplayedSprite());
                 Assert.Equal(atlas.destinationRectangle(12), sprite.SourcePosition);
+                Assert.False(animation.UpdateMyDisplayedSprite());
+                Assert.Equal(atlas.destinationRectangle(7), sprite.SourcePosition);
                 Assert.True(animation.UpdateMyDisplayedSprite());
                 Assert.Equal(atlas.destinationRectangle(7), sprite.SourcePosition);
                 Assert.Equal(7, animation.GetMySpriteSheetSpriteId());

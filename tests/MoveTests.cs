@@ -85,15 +85,15 @@ namespace ColourQuiz.Tests
                 Assert.Equal(1, Cell());
                 Rule_ManageMoveAnimate animate = new Rule_ManageMoveAnimate(player);
                 List<int> cells = new List<int>();
-                for (int frame = 0; frame < 5; frame++)
+                for (int frame = 0; frame < 6; frame++)
                 {
                     Run(animate);
                     cells.Add(Cell());
                 }
-                Assert.Equal(new[] { 2, 5, 6, 7, 7 }, cells);
+                Assert.Equal(new[] { 2, 3, 5, 6, 7, 7 }, cells);
                 Assert.Same(hook, player.PlayerAnimation.MyCurrentAnimation);
                 Assert.True(hook.Finished);
-                Assert.Equal(new Point(102, 103), player.PlayerGameSprite.MySprite.Position.Location);
+                Assert.Equal(new Point(104, 106), player.PlayerGameSprite.MySprite.Position.Location);
             });
         }
 

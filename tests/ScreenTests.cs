@@ -280,6 +280,7 @@ namespace ColourQuiz.Tests
                     Assert.Equal(new Point(speed.Position.X + 10, speed.Position.Y + 30), on.Location);
                     Assert.Equal(on.Bottom + speed.GapBetweenSelections, off.Y);
                     Assert.Equal(Color.Gray, pixels[(off.Bottom - 1) * SharedValues.WindowWidth + off.Right - 1]);
+                    Assert.Contains(Color.Black, Enumerable.Range(0, 30 * 100).Select(at => pixels[(speed.Position.Y + at / 100) * SharedValues.WindowWidth + speed.Position.X + at % 100]));
                 });
                 TapButton();
             }));

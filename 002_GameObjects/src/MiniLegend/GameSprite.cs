@@ -55,11 +55,11 @@ namespace GameObjects.GameGraphics
             get
             {
                 float rCenterX = ((float)RotationOrigin.X) / 100f;
-                float rFactorX = (float)Position.Width / (float)Texture.Width;
+                float rFactorX = (float)Position.Width / (float)(SourcePosition.HasValue ? SourcePosition.Value.Width : Texture.Width);
                 float newWidth = ((float)RotationOrigin.X) * rFactorX;
 
                 float rCenterY = ((float)RotationOrigin.Y) / 100f;
-                float rFactorY = (float)Position.Height / (float)Texture.Height;
+                float rFactorY = (float)Position.Height / (float)(SourcePosition.HasValue ? SourcePosition.Value.Height : Texture.Height);
                 float newHeight = ((float)RotationOrigin.Y) * rFactorY;
 
 

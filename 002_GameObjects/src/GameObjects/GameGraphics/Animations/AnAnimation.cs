@@ -37,7 +37,7 @@ namespace GameObjects.GameGraphics.Animations
         }
 
         /// <summary>
-        /// Shows the next sprite of the list; returns true once the last one is shown
+        /// Shows the next sprite of the list; returns true once the last one has been shown for a frame
         /// </summary>
         public bool UpdateMyDisplayedSprite()
         {
@@ -45,8 +45,9 @@ namespace GameObjects.GameGraphics.Animations
             {
                 currentSpriteId++;
                 MyGameSprite.ModifySourcePosition(AtlasHandler.destinationRectangle(GetMySpriteSheetSpriteId()));
+                return false;
             }
-            return currentSpriteId == MySpriteIdList.Count - 1;
+            return true;
         }
 
         public SpriteAtlasHandler GetMyAtlasHandler()

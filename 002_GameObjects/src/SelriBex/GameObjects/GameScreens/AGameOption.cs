@@ -85,6 +85,8 @@ namespace SelriBex.GameObjects.GameScreens
         {
             GameText t = new GameText();
             t.GraphicName = OptionName + "*";
+            t.TextFont = SharedValues.Font;
+            t.TextColour = Color.Black;
             t.Value = OptionName;
             t.TextPosition = new Vector2(Position.X, Position.Y);
             SpriteBatchActions.AddScreenGraphics(new GameSprite(OptionName + "*", TextureStore.GetTexture(TextureName)
