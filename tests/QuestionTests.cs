@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using GameObjects.GameGraphics;
 using GameObjects.GameScreens;
+using Microsoft.Xna.Framework;
 using QuizGameFramework.GameGraphics;
 using QuizGameFramework.GameManagers;
 using QuizGameFramework.GameObjects;
@@ -70,10 +71,12 @@ namespace ColourQuiz.Tests
         }
 
         [Fact]
-        public void ATrueFalseQuestionShowsTrueAndFalseAndAWrongTapScoresNothing()
+        public void ATrueFalseQuestionShowsTrueAboveFalseAndAWrongTapScoresNothing()
         {
-            Question asked = Show(FootballQuestionsSet1.AddQuestionsToStore, Round(QuestionFormat.TRUE_FALSE, QuestionTopic.FOOTBALL, AnswerFormat.TRUE_FALSE));
-            Assert.Equal(new[] { "FALSE", "TRUE" }, asked.DisplayedAnswers.Select(answer => answer.Answer.Text).OrderBy(text => text));
+            Question asked = Show(() => QuestionsStore.AddQuestion(new QuizGameFramework.GameObjects.TrueFalseTextQuestion.Question("Chips are a fruit.", false, QuestionTopic.FOOD)),
+                Round(QuestionFormat.TRUE_FALSE, QuestionTopic.FOOD, AnswerFormat.TRUE_FALSE));
+            Assert.Equal(new[] { "TRUE", "FALSE" }, asked.DisplayedAnswers.Select(answer => answer.Answer.Text));
+            Assert.True(driver.Get(() => AnswerBox("TRUE").Y < AnswerBox("FALSE").Y));
             Answer(false);
         }
 
@@ -94,6 +97,7 @@ namespace ColourQuiz.Tests
             {
                 Assert.Equal(TextureStore.GetTexture("bananas"), QuestionPicture.Picture.Texture);
                 Assert.Contains(QuestionPicture.Picture, SpriteBatchActions.ScreenGraphics);
+                Assert.Equal(new Rectangle(110, 180, 160, 120), QuestionPicture.Picture.Position);
             });
             Answer(true);
         }

@@ -108,6 +108,7 @@ namespace ColourQuiz.Tests
                 string right = asked.DisplayedAnswers.Single(answer => answer.Correct).Answer.Text;
                 string colourName = GameColors.GameColorList.Keys.First(name => ColorsQuestionsSet1.StringSplitter(name).ToUpper() == right);
                 Assert.Equal(GameColors.GetColor(colourName), QuestionPicture.Picture.Colour);
+                Assert.Equal(new Rectangle(110, 180, 160, 120), QuestionPicture.Picture.Position);
             });
         }
 

@@ -69,6 +69,8 @@ namespace ColourQuiz.Tests
             round.QuestionsTimeLimit = TimeSpan.FromSeconds(1);
             round.NumberOfQuestionsToAsk = 1;
             Play(false, round);
+            driver.StepUntil(() => QuizGameManager.TotalQuestionsWrong == 1, 5);
+            driver.Do(() => Assert.DoesNotContain("-", QuestionTimeRemainText.Text.Value));
             WaitForTheEndOfTheGame(6);
             Assert.Equal(1, QuizGameManager.TotalQuestionsWrong);
             Assert.Equal(0, QuizGameManager.TotalQuestionsRight);
@@ -153,11 +155,11 @@ namespace ColourQuiz.Tests
                 Play(false, level, next);
                 driver.StepUntil(() => Shown("CORRECT SO FAR: 0"), 5);
                 Answer(false);
-                driver.StepUntil(() => Shown(" LEVEL  FAILED"), 5);
+                driver.StepUntil(() => Shown("LEVEL: 1 LEVEL  FAILED"), 5);
                 driver.StepUntil(() => Shown("CORRECT SO FAR: 0"), 20);
                 Assert.Equal(0, QuizGameManager.CurrentRoundNumber);
                 Answer(true);
-                driver.StepUntil(() => Shown(" LEVEL  COMPLETE"), 5);
+                driver.StepUntil(() => Shown("LEVEL: 1 LEVEL  COMPLETE"), 5);
                 driver.StepUntil(() => Shown("CORRECT SO FAR: 1"), 20);
                 Assert.Equal(1, QuizGameManager.CurrentRoundNumber);
                 Answer(true);

@@ -22,7 +22,7 @@ namespace QuizGameFramework.GameRules
         {
             this.CriteriaMatched = false;
 
-            QuestionTimeRemainText.Text.Value = Math.Round((questionExpiredTime - DateTime.Now).TotalSeconds).ToString();
+            QuestionTimeRemainText.Text.Value = Math.Round((questionExpiredTime - DateTime.Now).TotalSeconds).ToString().Replace("-", "");
 
             if (questionExpiredTime <= DateTime.Now)
             {

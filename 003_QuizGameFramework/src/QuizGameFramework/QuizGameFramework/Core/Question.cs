@@ -138,6 +138,10 @@ namespace QuizGameFramework.GameObjects
                     DisplayedAnswers.Add(chosenAnswers[num]);
                 }
             }
+            if (!RandomAnswerOrder)
+            {
+                DisplayedAnswers = DisplayedAnswers.OrderBy(answer => PossibleAnswers.IndexOf(answer)).ToList();
+            }
         }
 
         // Useful if the correct answer is the value, and all the displayed answers are on the list.

@@ -28,8 +28,8 @@ namespace QuizGameFramework.GameGraphics
         {
             SpriteBatchActions.ClearScreenGraphics();
              SpriteBatchActions.RemoveScreenGraphics(Text);
-            Text.Value += "LEVEL: "+QuizGameManager.CurrentRound.RoundNumber.ToString();
-            Text.Value =  (" LEVEL "+ (QuizGameManager.CurrentRound.RoundSuccess ? " COMPLETE " : " FAILED "));
+            Text.Value = "LEVEL: "+QuizGameManager.CurrentRound.RoundNumber.ToString();
+            Text.Value +=  (" LEVEL "+ (QuizGameManager.CurrentRound.RoundSuccess ? " COMPLETE " : " FAILED "));
             if (!QuizGameManager.CurrentRound.RoundSuccess)
             {
                 Text.Value += ("\n FAILURE REASON \n");

@@ -48,7 +48,7 @@ namespace QuizGameFramework.GameGraphics
             Picture = new GameSprite("QuestionPicture*",TextureStore.GetTexture(textureName), 50, 150);
             Microsoft.Xna.Framework.Rectangle newSize = Utilites.GetImageSizeWithinLimits(Utilites.MaxFixedImagePosition, Picture.Position);
 
-            Picture.ModifySpriteSize(newSize.Width, newSize.Height);
+            Picture.ModifySpriteSize(newSize.Width, newSize.Height, false);
             Picture.ModifyPosition(newSize.X, newSize.Y);
             
 
@@ -68,7 +68,7 @@ namespace QuizGameFramework.GameGraphics
             Picture = new GameSprite("QuestionPicture*", TextureStore.GetTexture(textureName), 50, 150);
             Microsoft.Xna.Framework.Rectangle newSize = Utilites.GetImageSizeWithinLimits(Utilites.MaxFixedImagePosition, Picture.Position);
 
-            Picture.ModifySpriteSize(newSize.Width, newSize.Height);
+            Picture.ModifySpriteSize(newSize.Width, newSize.Height, false);
             Picture.ModifyPosition(newSize.X, newSize.Y);
 
             Picture.Colour = color;
@@ -84,7 +84,7 @@ namespace QuizGameFramework.GameGraphics
             Picture.Texture = TextureStore.GetTexture(textureName);
             Microsoft.Xna.Framework.Rectangle newSize = Utilites.GetImageSizeWithinLimits(Utilites.MaxFixedImagePosition, Picture.Position);
 
-            Picture.ModifySpriteSize(newSize.Width,newSize.Height);
+            Picture.ModifySpriteSize(newSize.Width,newSize.Height, false);
             Picture.ModifyPosition(newSize.X, newSize.Y);
             SpriteBatchActions.ScreenGraphics.Add(Picture);
            
