@@ -192,7 +192,24 @@ namespace ColourQuiz.Tests
                 Assert.True(SpriteBatchActionsBackup.CheckCollisionSprites(player, 100, ceiling, null));
                 Assert.True(SpriteBatchActionsBackup.CheckCollisionSprites(above, null, touching, null));
                 Assert.Single(SpriteBatchActions.ScreenGraphics, graphic => graphic.GraphicName == "TRY COL*");
+
+                // a sprite drawn at half its source's size: its opaque part is found, and what it was drawn into let go
+                GameSprite half = new GameSprite("Half*", Texture(4, 4, (x, y) => x >= 2), new Rectangle(0, 0, 4, 4), 0, 0);
+                half.ModifySpriteSize(2, 2, false);
+                int targets = LiveRenderTargets();
+                Assert.Equal(new Rectangle(2, 0, 2, 4), half.GetSourceRectByPixels());
+                Assert.True(LiveRenderTargets() <= targets);
             });
+        }
+
+        /// <summary>
+        /// The render targets that the graphics device holds and that are not yet disposed
+        /// </summary>
+        private static int LiveRenderTargets()
+        {
+            System.Collections.IList resources = (System.Collections.IList)typeof(GraphicsDevice)
+                .GetField("_resources", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(GameGraphicDevice.GraphicsDevice);
+            return resources.Cast<WeakReference>().Count(resource => resource.Target is RenderTarget2D target && !target.IsDisposed);
         }
 
         [Fact]
@@ -233,6 +250,17 @@ namespace ColourQuiz.Tests
                 text.Value = "ABCDEFGH";
                 Assert.Equal("ABCD\nEFGH", text.Value);
                 Assert.Equal(font.MeasureString("ABCD").X / 2, text.Origin.X);
+
+                text = new GameText("Text*", "", 0, 0, font, Color.White, false) { LineBreakChar = "<br>", MaxLineLength = 4 };
+                text.Value = "ABCDEFGH";
+                Assert.Equal("ABCD<br>EFGH", text.Value);
+
+                // of two fonts, the one that has every letter of the text
+                SpriteFont.Glyph one = font.GetGlyphs()['1'];
+                SpriteFont digit = new SpriteFont(font.Texture, new List<Rectangle> { one.BoundsInTexture }, new List<Rectangle> { one.Cropping },
+                    new List<char> { '1' }, font.LineSpacing, font.Spacing, new List<Vector3> { new Vector3(one.LeftSideBearing, one.Width, one.RightSideBearing) }, null);
+                text = new GameText("Text*", "A\n1", 0, 0, new List<SpriteFont> { font, digit }, Color.White, false);
+                Assert.Same(font, text.TextFont);
             });
         }
 

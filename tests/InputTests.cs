@@ -230,6 +230,8 @@ namespace ColourQuiz.Tests
                 Assert.True(moved.Right < right.Left);
                 Assert.Empty(Tap(new Point(right.Center.X, right.Top + right.Height / 8)).Buttons);
                 Assert.Equal(new[] { GamePadButton.DPAD_UP }, Tap(new Point(moved.Center.X, moved.Top + moved.Height / 8)).Buttons.Distinct());
+                driver.Do(() => GamePlayerPadDisplay.SetJoyPadSideRight());
+                Assert.Contains(GamePadButton.START, Tap(at["JoypadStartButton*"]).Buttons);
 
                 driver.Do(() => GamePlayerPadDisplay.AddGamePadDisplay(GameObjects.GamePlayers.GamePad.GamePadType.LEFT_RIGHT));
                 Rectangle leftRight = driver.Get(() => GamePlayerPadDisplay.JoyPad.Position);

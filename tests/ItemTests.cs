@@ -174,7 +174,7 @@ namespace ColourQuiz.Tests
                 GameLevelActions.RemoveAllLevels();
                 for (int target = 10; target <= 30; target += 10)
                 {
-                    GameLevelActions.AddLevel(new GameLevel { LevelTargetScore = target });
+                    GameLevelActions.AddLevel(new GameLevel { LevelTargetScore = target, LevelTargetTime = target * 6 });
                 }
                 player = Player(new Rectangle(0, 0, 10, 10));
                 GameLevelActions.GoToFirstLevel(player);
@@ -185,6 +185,7 @@ namespace ColourQuiz.Tests
                 Assert.Equal(2, player.Level.LevelNumber);
                 GameLevelActions.GoToLevel(player, 2);
                 Assert.Equal(3, player.Level.LevelNumber);
+                Assert.Equal(180, player.Level.LevelTargetTime);
                 GameLevelActions.DecreaseLevel(player);
                 Assert.Equal(2, player.Level.LevelNumber);
 

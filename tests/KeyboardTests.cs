@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using GameObjects.GameGraphics;
 using GameObjects.GamePlayers.Keyboard;
 using GameObjects.GameScreens;
+using Microsoft.Xna.Framework;
 using QuizGameFramework.GameGraphics;
 using QuizGameFramework.GameManagers;
 using QuizGameFramework.GameObjects;
@@ -120,6 +122,37 @@ namespace ColourQuiz.Tests
             Type("B", "A B");
             Type("DELETE", "A ");
             Type("DELETE", "A");
+
+            driver.Do(() => KeyboardOutputText.Text.Value = "\n");
+            Type("DELETE", "");
+        }
+
+        [Fact]
+        public void AQwertyKeyboardHasOneSpaceAndOneDeleteKeyOnItsLastRow()
+        {
+            driver.Do(() =>
+            {
+                FieldInfo lineBreakLetters = typeof(GameKeyboard).GetField("LineBreakLetters", BindingFlags.NonPublic | BindingFlags.Static);
+                object lineBreaks = lineBreakLetters.GetValue(null);
+                List<string> order = GameKeyboard.LettersOrder;
+                int width = GameKeyboard.NumberLettersWidth;
+                try
+                {
+                    GameKeyboard.AddLettersKeyBoardAsGameSprites(true, true, true);
+                    GameKeyboard.SetKeyboardLocation(new Vector2(10, 300));
+                    Assert.Single(GameKeyboard.InputLetters, letter => letter == "SPACE");
+                    Assert.Single(GameKeyboard.InputLetters, letter => letter == "DELETE");
+                    int lastRow = GameKeyboard.GetKeySprite("M").Position.Y;
+                    Assert.Equal(lastRow, GameKeyboard.GetKeySprite("SPACE").Position.Y);
+                    Assert.Equal(lastRow, GameKeyboard.GetKeySprite("DELETE").Position.Y);
+                }
+                finally
+                {
+                    lineBreakLetters.SetValue(null, lineBreaks);
+                    GameKeyboard.LettersOrder = order;
+                    GameKeyboard.NumberLettersWidth = width;
+                }
+            });
         }
     }
 }

@@ -160,6 +160,14 @@ namespace ColourQuiz.Tests
                 player.PlayerAnimation.MovesPossibleList = new List<AMove> { idle, punch };
                 Run(noWait);
                 Assert.Same(punch, player.PlayerAnimation.MyCurrentMove);
+
+                // a two-man move, with no other player to take the linked move
+                ATwoManMove grab = new ATwoManMove("Grab") { LinkedManMoveName = "Grabbed" };
+                grab.MoveStages.Add(new AMoveStage("Hold", hook, TimeSpan.Zero, Vector3.Zero));
+                player.PlayerAnimation.MovesAvailableList.Add(grab);
+                player.PlayerAnimation.MovePositionMappingNoWait.Add(new MovePositionMapping(null, 50, null, null, "Punch", "Grab"));
+                Run(noWait);
+                Assert.Same(grab, player.PlayerAnimation.MyCurrentMove);
             });
         }
 

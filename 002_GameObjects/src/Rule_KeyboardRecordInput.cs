@@ -87,20 +87,20 @@ namespace GameObjects.GameRules
                         }
                     }
                     int removeLength = 1;
-                    if (recordedText.Value.Length >= recordedText.LineBreakChar.Length)
+                    if (recordedText.Value.EndsWith(recordedText.LineBreakChar, StringComparison.Ordinal))
                     {
                         for (int i = 1; i < recordedText.LineBreakChar.Length + 1; i++)
                         {
                             if (recordedText.Value[recordedText.Value.Length - i] == recordedText.LineBreakChar[recordedText.LineBreakChar.Length - i])
                             {
-                                removeLength += recordedText.LineBreakChar.Length;
+                                removeLength += 1;
                             }
                         }
                     }
 
                     if (recordedText.Value.Length>0)
                     {
-                        recordedText.Value = recordedText.Value.Remove(recordedText.Value.Length - removeLength);
+                        recordedText.Value = recordedText.Value.Remove(Math.Max(0, recordedText.Value.Length - removeLength));
                     }
                 }
                 else if (playerInputString.CompareTo("SPACE") == 0)

@@ -146,7 +146,7 @@ namespace GameObjects.GameGraphics
             // else shadow sprite and sprite would share the same colors
             foreach (var item in collistionCache)
             {
-                if (!sourceR.HasValue ||
+                if ((!sourceR.HasValue && item.SourceRectangle == Rectangle.Empty) ||
                     (sourceR.HasValue && item.SourceRectangle.X == sourceR.Value.X &&
                          item.SourceRectangle.Y == sourceR.Value.Y &&
                          item.SourceRectangle.Width == sourceR.Value.Width &&
@@ -186,6 +186,7 @@ namespace GameObjects.GameGraphics
             GameObjects.GameManager.SharedValues.Game.GraphicsDevice.SetRenderTarget(null);
             aItem.ColorArray = new Color[this.Position.Width * this.Position.Height];
             target.GetData<Color>(aItem.ColorArray, 0, (this.Position.Width * this.Position.Height));
+            target.Dispose();
 
             aItem.Height = this.Position.Height;
             aItem.Width = this.Position.Width;
@@ -617,7 +618,8 @@ namespace GameObjects.GameGraphics
                 widthCount = 0;
                 for (int widthIndex = wS; widthIndex < wE; widthIndex++)
                 {
-                    if (textureData[widthCount + sourceRect.Width * (heightCount)] != Color.Transparent)
+                    // the data is drawn at the sprite's size: read the pixel this one of the source falls on
+                    if (textureData[widthCount * Position.Width / sourceRect.Width + Position.Width * (heightCount * Position.Height / sourceRect.Height)] != Color.Transparent)
                     {
                         if (tFirstPixHeight == -1 || (tFirstPixHeight != -1 && tFirstPixHeight > heightIndex))
                         {

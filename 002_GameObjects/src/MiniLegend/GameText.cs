@@ -39,20 +39,21 @@ namespace GameObjects.GameGraphics
                 else
                 {
                     textFont = null;
-                    foreach (char ch in textValue)
+                    foreach (SpriteFont fnt in TextFonts)
                     {
-                        foreach (SpriteFont fnt in TextFonts)
+                        bool validChar = true;
+                        foreach (char ch in textValue)
                         {
-                            bool validChar = true;
-                            if (!fnt.Characters.Contains(ch))
+                            // line breaks are drawn by every font
+                            if (!fnt.Characters.Contains(ch) && ch != '\n' && ch != '\r')
                             {
                                 validChar = false;
                             }
+                        }
 
-                            if (validChar == true)
-                            {
-                                textFont = fnt;
-                            }
+                        if (validChar == true && textFont == null)
+                        {
+                            textFont = fnt;
                         }
                     }
                     if (textFont == null)
@@ -117,7 +118,7 @@ namespace GameObjects.GameGraphics
                 bool isSlashN = true;
                 for (int missingCounter = 0; missingCounter < LineBreakChar.Length; missingCounter++)
                 {
-                    if (text.Length < i + missingCounter)
+                    if (text.Length <= i + missingCounter)
                     {
                         isSlashN = false;
                     }
@@ -147,7 +148,6 @@ namespace GameObjects.GameGraphics
                         }
                         newText += LineBreakChar + thisOne.ToString();
                         changed = true;
-                        i += LineBreakChar.Length - 1;
                         count = 1;
                     }
                 }

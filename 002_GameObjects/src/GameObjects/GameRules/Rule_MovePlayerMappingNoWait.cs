@@ -121,7 +121,8 @@ namespace GameObjects.GameRules
 			if ( Player.PlayerAnimation.MyCurrentMove.GetType() == typeof( ATwoManMove ) &&
 				( ( ATwoManMove )Player.PlayerAnimation.MyCurrentMove ).LinkedManMoveName != null )
 			{
-				if ( Player.TargetPlayer.PlayerAnimation.MyCurrentMove !=
+				if ( Player.TargetPlayer != null &&
+					Player.TargetPlayer.PlayerAnimation.MyCurrentMove !=
 					Player.TargetPlayer.PlayerAnimation.GetMoveByName( ( ( ATwoManMove )Player.PlayerAnimation.MyCurrentMove ).LinkedManMoveName ) )
 				{
 					Player.TargetPlayer.PlayerAnimation.MyCurrentMove =

@@ -20,16 +20,16 @@ namespace GameObjects.GamePlayers.GamePad
 				if (JoyPad != null)
 					spriteReturn.Add(JoyPad);
 
-				if (JoyPadButtonA != null)
+				if (JoyPadButtonA != null && GamePlayerTouchBoxes.PlayerTouchBox.ContainsKey(JoyPadButtonA))
 					spriteReturn.Add(JoyPadButtonA);
 
-				if (JoyPadButtonB != null)
+				if (JoyPadButtonB != null && GamePlayerTouchBoxes.PlayerTouchBox.ContainsKey(JoyPadButtonB))
 					spriteReturn.Add(JoyPadButtonB);
 
-				if (JoyPadButtonX != null)
+				if (JoyPadButtonX != null && GamePlayerTouchBoxes.PlayerTouchBox.ContainsKey(JoyPadButtonX))
 					spriteReturn.Add(JoyPadButtonX);
 
-				if (JoyPadButtonY != null)
+				if (JoyPadButtonY != null && GamePlayerTouchBoxes.PlayerTouchBox.ContainsKey(JoyPadButtonY))
 					spriteReturn.Add(JoyPadButtonY);
 
 				if (JoyPadButtonStart != null && StartButton)
@@ -449,11 +449,17 @@ namespace GameObjects.GamePlayers.GamePad
 		public static void SetJoyPadSideRight()
 		{
 			AddGamePadDisplay( GamePadType.PADRIGHT );
+
+			if ( StartButton )
+				AddStartButton();
 		}
 
 		public static void SetJoyPadSideLeft()
 		{
 			AddGamePadDisplay( GamePadType.PADLEFT );
+
+			if ( StartButton )
+				AddStartButton();
 		}
 
 		public static void SwitchJoyPadSide()

@@ -134,8 +134,8 @@ namespace GameObjects.GameManager
                         {
                             if (_screenSizedFonts[fontName].Keys.ElementAt(x).Name.CompareTo(BiggerThanTarget.Name) == 0)
                             {
-                                if (ActualScreenSize.Height > TargetScreenSize.Height ||
-                                    ActualScreenSize.Width > TargetScreenSize.Width)
+                                if (WindowHeight > TargetScreenSize.Height ||
+                                    WindowWidth > TargetScreenSize.Width)
                                 {
                                     for (int y = 0; y < _screenSizedFonts[fontName].Keys.Count; y++)
                                     {
@@ -153,8 +153,8 @@ namespace GameObjects.GameManager
                         {
                             if (_screenSizedFonts[fontName].Keys.ElementAt(x).Name.CompareTo(SmallerThanTarget.Name) == 0)
                             {
-                                if (ActualScreenSize.Height < TargetScreenSize.Height ||
-                                    ActualScreenSize.Width < TargetScreenSize.Width)
+                                if (WindowHeight < TargetScreenSize.Height ||
+                                    WindowWidth < TargetScreenSize.Width)
                                 {
 
                                     for (int y = 0; y < _screenSizedFonts[fontName].Keys.Count; y++)
@@ -263,9 +263,9 @@ namespace GameObjects.GameManager
             int resizedWidth = (int)(((float)x / tWidth)*(float)WindowWidth);
             int resizedHeight = (int)(((float)y / tHeight) * (float)WindowHeight);
 
-            if (x != 0 && resizedWidth == 0)
+            if (x > 0 && resizedWidth == 0)
                 resizedWidth = 1;
-            if (y != 0 && resizedHeight == 0)
+            if (y > 0 && resizedHeight == 0)
                 resizedHeight = 1;
 
             if (x == -1 && resizedWidth == 0)

@@ -147,8 +147,8 @@ namespace GameObjects.GameSounds
         public void PlayNow(string soundName)
         {
             SoundEffect s = SharedValues.ContentManager.Load<SoundEffect>(soundName);
-            SoundEffectInstance soundEffectInstance = s.CreateInstance();
-            soundEffectInstance.Play();
+            // played as one that MonoGame releases when it ends
+            s.Play();
             
         }
         #endregion methods

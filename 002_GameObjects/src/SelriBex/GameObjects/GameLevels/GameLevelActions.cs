@@ -33,6 +33,7 @@ namespace GameObjects.GameLevels
             {
                 GameLevelList = new List<GameLevel>();
             }
+            level.LevelNumber = GameLevelList.Count + 1;
             foreach (GameLevel lvl in GameLevelList)
             {
                 if (level.LevelNumber == lvl.LevelNumber)
@@ -41,7 +42,6 @@ namespace GameObjects.GameLevels
                 }
             }
             GameLevelList.Add(level);
-            level.LevelNumber = GameLevelList.Count;
 
             // Set all levels to be in order
             SetLevelsOrderByLevelNum();
@@ -49,14 +49,14 @@ namespace GameObjects.GameLevels
 
         private static void SetLevelsOrderByLevelNum()
         {
-            for (int i = 0; i < GameLevelList.Count - 2; i++)
+            for (int i = 0; i < GameLevelList.Count - 1; i++)
             {
                 if (GameLevelList[i].LevelNumber > GameLevelList[i + 1].LevelNumber)
                 {
                     var swapLevel = GameLevelList[i + 1].GetCopy();
                     GameLevelList[i + 1] = GameLevelList[i].GetCopy();
                     GameLevelList[i] = swapLevel.GetCopy();
-                    i = 0;
+                    i = -1;
                 }
             }
         }
@@ -127,6 +127,7 @@ namespace GameObjects.GameLevels
                     player.Level.ScorePerItem = GameLevelList[level].ScorePerItem;
                     player.Level.LevelSpeed = GameLevelList[level].LevelSpeed;
                     player.Level.LevelTargetScore = GameLevelList[level].LevelTargetScore;
+                    player.Level.LevelTargetTime = GameLevelList[level].LevelTargetTime;
                     if(player.Level.LevelText != null)
                     {
                         player.Level.LevelText.Value = player.Level.LevelNumber.ToString();

@@ -143,7 +143,7 @@ namespace GameObjects.GameScreens
             }
             else
             {
-                var newPosY = GameOptions[GameOptions.Keys.ElementAt(GameOptions.Count - 1)].Position.Bottom + GapBetweenOptions;
+                var newPosY = GameOptions.Values.Max(option => option.Position.Bottom) + GapBetweenOptions;
                 opt.SetPosition(new Point(FirstOption_X, newPosY));
             }
             GameOptions.Add(opt.OptionName, opt);

@@ -154,12 +154,12 @@ namespace GameObjects.GamePlayers.Keyboard
             
             if (includeSpace)
             {
-                InputLetters.Add("SPACE");
+                LettersOrder.Add("SPACE");
             }
 
             if (includeDelete)
             {
-                InputLetters.Add("DELETE");
+                LettersOrder.Add("DELETE");
             }
         }
 
@@ -237,6 +237,7 @@ namespace GameObjects.GamePlayers.Keyboard
             if(!Setup)
             {
                 AddLettersKeyBoardAsGameSprites();
+                return;
             }
 
             foreach (GameSprite Sprite in KeySprites.Keys)
@@ -299,6 +300,7 @@ namespace GameObjects.GamePlayers.Keyboard
             Sprite = GetKeySprite(LettersOrder[0] );
             Sprite.Position = new Rectangle(PositionX, PositionY, KeyWidth, KeyHeight);
             X += KeyWidth + LetterBorder;
+            KeyColumnAndRow.Clear();
             KeyColumnAndRow.Add(new List<GameSprite>());
             KeyColumnAndRow[0].Add(Sprite);
             int keyRowCount = 0;
