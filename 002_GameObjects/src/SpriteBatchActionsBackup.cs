@@ -340,7 +340,7 @@ namespace GameObjects.GameGraphics
                 }
             }
 
-            if (posInBatchGs1 < posInBatchGs2) {
+            if (posInBatchGs1 != -1 && posInBatchGs1 < posInBatchGs2) {
                 SwapSpritesPosition(posInBatchGs1, gs1, posInBatchGs2, gs2);
                 return false;
             }

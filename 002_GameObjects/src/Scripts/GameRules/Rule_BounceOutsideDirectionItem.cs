@@ -176,6 +176,8 @@ namespace GameObjects.GameRules
                         directionItem.YDirection = MovingDirectionModifier.INCREASE;
 
                         mySprite.ModifyPosition(mySprite.Position.X, mySprite.Position.Y + (box.Bottom - mySprite.Position.Top));
+
+                        return;
                     }
                 }
             }

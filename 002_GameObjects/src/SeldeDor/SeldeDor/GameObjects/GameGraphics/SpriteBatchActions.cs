@@ -607,7 +607,7 @@ namespace GameObjects.GameGraphics
                     pos2 = i;
                 }
             }
-            if(pos1 < pos2)
+            if(pos1 != -1 && pos1 < pos2)
             {
                 SwapSpritesPosition(pos1, gs1, pos2, gs2);
                 return false;
@@ -1012,7 +1012,7 @@ namespace GameObjects.GameGraphics
             GameSprite tempGS = null;
             for(int i = 0; i < ScreenGraphics.Count && tempGS == null; i++)
             {
-                if(ScreenGraphics[i].GraphicType == ScreenGraphicType.Sprite && ScreenGraphics[i].GraphicName != null && ScreenGraphics[i].GraphicName.Contains(gs.GraphicName))
+                if(ScreenGraphics[i] != null && ScreenGraphics[i].GraphicType == ScreenGraphicType.Sprite && ScreenGraphics[i].GraphicName != null && ScreenGraphics[i].GraphicName.Contains(gs.GraphicName))
                 {
                     tempGS = (GameSprite)ScreenGraphics[i];
                 }
