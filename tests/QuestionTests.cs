@@ -68,6 +68,11 @@ namespace ColourQuiz.Tests
             Assert.Equal(3, asked.DisplayedAnswers.Count);
             Assert.True(driver.Get(() => TextShown(asked.ToString())));
             Answer(true);
+            driver.Do(() =>
+            {
+                QuestionResultManager.AddResultPicture();
+                Assert.Contains(QuestionResultManager.QuestionResultCorrect, SpriteBatchActions.ScreenGraphics);
+            });
         }
 
         [Fact]
@@ -120,12 +125,15 @@ namespace ColourQuiz.Tests
                 RiddlesQuestionSet1.AddQuestionsToStore();
                 int riddles = QuestionsStore.GetNumberOfQuestions(QuestionTopic.RIDDLES, QuestionFormat.TEXT_QUESTION);
                 Assert.True(riddles > 0);
+                List<Question> given = new List<Question>();
                 for (int asked = 0; asked < riddles; asked++)
                 {
                     Question riddle = QuestionsStore.GetQuestion(QuestionFormat.TEXT_QUESTION, QuestionTopic.RIDDLES);
                     Assert.Equal(QuestionFormat.TEXT_QUESTION, riddle.QuestionFormat);
                     Assert.Contains(QuestionTopic.RIDDLES, riddle.QuestionTopics);
+                    given.Add(riddle);
                 }
+                Assert.True(given.Single(riddle => riddle.ToString().Contains("skin")).MakeGuess("Onion"));
                 Assert.Null(QuestionsStore.GetQuestion(QuestionFormat.TEXT_QUESTION, QuestionTopic.RIDDLES));
                 Assert.Null(QuestionsStore.GetQuestion(QuestionFormat.A_OR_B, QuestionTopic.RIDDLES));
             });
@@ -146,6 +154,12 @@ namespace ColourQuiz.Tests
                         Assert.Contains(riddle.DisplayedAnswers, answer => answer.Correct);
                     }
                 }
+
+                List<string> weather = new List<string> { "Rain", "Snow", "Sun" };
+                RandomWords.AddRandomWord(QuestionTopic.WEATHER, weather);
+                List<string> words = RandomWords.GetRandomWords(QuestionTopic.WEATHER, 3, false);
+                Assert.Equal(3, words.Count);
+                Assert.All(words, word => Assert.Contains(word, weather));
             });
         }
 

@@ -53,8 +53,7 @@ namespace QuizGameFramework.GameManagers
 
         public static void AddResultPicture()
         {
-            SpriteBatchActions.RemoveScreenGraphics(QuestionResultCorrect);
-            SpriteBatchActions.RemoveScreenGraphics(QuestionResultWrong);
+            SpriteBatchActions.AddScreenGraphics(QuizGameManager.LastQuestionResult ? QuestionResultCorrect : QuestionResultWrong);
         }
 
         public static void RemoveResultPictures()

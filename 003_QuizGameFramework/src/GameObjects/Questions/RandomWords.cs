@@ -82,14 +82,17 @@ namespace QuizGameFramework.GameObjects
         {
             List<string> words = new List<string>();
 
-            if (randomWordsByTopic.ContainsKey(topic) && randomWordsByTopic[topic] != null && randomWordsByTopic[topic].Count > 0)
+            for (int word = 0; word < numberOfWords; word++)
             {
-                words.Add(randomWordsByTopic[topic][global::GameObjects.GameManager.SharedValues.RandomNumber(0, randomWordsByTopic[topic].Count)]);
-            }
-            // otherwise fallback to something random
-            else if (useRandomIfRequired)
-            {
-                words.Add(GetRandomWord());
+                if (randomWordsByTopic.ContainsKey(topic) && randomWordsByTopic[topic] != null && randomWordsByTopic[topic].Count > 0)
+                {
+                    words.Add(randomWordsByTopic[topic][global::GameObjects.GameManager.SharedValues.RandomNumber(0, randomWordsByTopic[topic].Count)]);
+                }
+                // otherwise fallback to something random
+                else if (useRandomIfRequired)
+                {
+                    words.Add(GetRandomWord());
+                }
             }
 
             return words;

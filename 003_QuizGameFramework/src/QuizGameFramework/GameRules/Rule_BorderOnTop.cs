@@ -12,7 +12,7 @@ namespace QuizGameFramework.GameRules
 
         public static void SetBorder(string borderName)
         {
-            Border = new GameSprite("Border*", TextureStore.GetTexture("ColourBorder"), 0, 0);
+            Border = new GameSprite("Border*", TextureStore.GetTexture(borderName), 0, 0);
             Border.Position = new Rectangle(0, 0, SharedValues.WindowWidth, SharedValues.WindowHeight);
         }
 
@@ -29,7 +29,7 @@ namespace QuizGameFramework.GameRules
         public Rule_BorderOnTop(string borderName)
             : base("Rule_BorderOnTop", "Rule_BorderOnTop")
         {
-            Border = new GameSprite("Border*", TextureStore.GetTexture("ColourBorder"), 0, 0); 
+            Border = new GameSprite("Border*", TextureStore.GetTexture(borderName), 0, 0); 
             Border.Position = new Rectangle(0, 0, SharedValues.WindowWidth, SharedValues.WindowHeight);
             
         }

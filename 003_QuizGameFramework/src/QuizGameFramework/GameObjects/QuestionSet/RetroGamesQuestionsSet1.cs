@@ -12,6 +12,13 @@ namespace QuizGameFramework.GameObjects.QuestionSet
 				QuestionTopic.RETRO_GAMES,
 			};
 
+            List<QuestionTopic> Football_Easy = new List<QuestionTopic>
+            {
+                QuestionTopic.FOOTBALL,
+                QuestionTopic.SPORT,
+                QuestionTopic.ALL
+            };
+
             List<QuestionTopic> Sport_Easy = new List<QuestionTopic>
             {
                 QuestionTopic.FOOTBALL_PLAYERS,
@@ -96,7 +103,7 @@ namespace QuizGameFramework.GameObjects.QuestionSet
 
             QuestionList.Add(new TrueFalseTextQuestion.Question("Referees are allowed to stop games in Brazil 2014 due to hot weather?", 
                 true, 
-                RetGaming_Easy)
+                Football_Easy)
             );
 
             QuestionList.Add(new TextQuestion.Question("In 2002, which country became the first semi-finalists from outside Europe and the Americas?",
@@ -235,7 +242,7 @@ namespace QuizGameFramework.GameObjects.QuestionSet
                     new QuestionAnswer("He was homeless", false),
                     new QuestionAnswer("He had a unibrow", false),
                     new QuestionAnswer("He had three legs", false),
-                }, topics: RetGaming_Easy)
+                }, topics: Football_Easy)
             );
 
             QuestionList.Add(new TextQuestion.Question("Which country lost in both the 1974 and 1978 finals?",
@@ -265,7 +272,7 @@ namespace QuizGameFramework.GameObjects.QuestionSet
             QuestionList.Add(new TextQuestion.Question("In which city is Estadio Centinario located which hosted the finals of first World Cup?",
                 answers: new List<QuestionAnswer> {
                     new QuestionAnswer("Montevideo", true)
-                }, topics: FootballPersonalityNationality_Easy)
+                }, topics: Football_Easy)
 			);
 
             QuestionList.Add(new TextQuestion.Question("Which Italian football club did Dennis Law once play for?",
@@ -300,7 +307,7 @@ namespace QuizGameFramework.GameObjects.QuestionSet
 
             QuestionList.Add(new TextQuestion.Question("Who scored the infamous 'Hand of God' goal?",
                 answers: new List<QuestionAnswer> {
-                    new QuestionAnswer("Diego Maradonna", true)
+                    new QuestionAnswer("Diego Maradona", true)
                 }, topics: Sport_Easy)
 			);
 
@@ -312,7 +319,7 @@ namespace QuizGameFramework.GameObjects.QuestionSet
 
             QuestionList.Add(new TextQuestion.Question("In 1999, who was voted European Player of the Century?",
                 answers: new List<QuestionAnswer> {
-                    new QuestionAnswer("Johann Cruyffe", true)
+                    new QuestionAnswer("Johan Cruyff", true)
                 }, topics: Sport_Easy)
 			);
 
@@ -372,7 +379,7 @@ namespace QuizGameFramework.GameObjects.QuestionSet
 
             QuestionList.Add(new TextQuestion.Question("Who is the only Scottish player to have been named European Footballer of the Year?",
                 answers: new List<QuestionAnswer> {
-                    new QuestionAnswer("Dennis Law", true)
+                    new QuestionAnswer("Denis Law", true)
                 }, topics: Sport_Easy)
 			);
 
@@ -384,7 +391,7 @@ namespace QuizGameFramework.GameObjects.QuestionSet
 
             QuestionList.Add(new TextQuestion.Question("Who scored the first goal in the history of the Premier League?",
                 answers: new List<QuestionAnswer> {
-                    new QuestionAnswer("Briane Deane", true)
+                    new QuestionAnswer("Brian Deane", true)
                 }, topics: Sport_Easy)
 			);
 
@@ -438,7 +445,7 @@ namespace QuizGameFramework.GameObjects.QuestionSet
 		    
             QuestionList.Add(new TextQuestion.Question("Which German club did Kevin Keegan play for?",
                 answers: new List<QuestionAnswer> {
-                    new QuestionAnswer("Hamburge SV", true)
+                    new QuestionAnswer("Hamburger SV", true)
                 }, topics: SportTeam_Easy)
 			);
 

@@ -63,7 +63,7 @@ namespace QuizGameFramework.GameObjects.QuestionSet
 
 
             rQuestions.Add(new QuizGameFramework.GameObjects.TextQuestion.Question("Take off my skin - I won't cry, but you will! What am I?",
-                                                                         new List<QuestionAnswer>() { new QuestionAnswer("Oninion", true) },
+                                                                         new List<QuestionAnswer>() { new QuestionAnswer("Onion", true) },
                                                                          Riddles_Topic));
             
 

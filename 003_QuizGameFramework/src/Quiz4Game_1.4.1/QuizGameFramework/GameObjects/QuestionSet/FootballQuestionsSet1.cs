@@ -160,7 +160,7 @@ namespace QuizGameFramework.GameObjects.QuestionSet
 			}, FOOTBALL_TEAMS_AND_FOOTBALL_AND_SPORT_AND_ALL));
             questions.Add(new TextQuestion.Question("In which city is Estadio Centinario located which hosted the finals of first World Cup?", new List<QuestionAnswer>() {
 				new QuestionAnswer("Montevideo", true)
-			}, NATIONALITY_AND_FOOTBALL_AND_SPORT_AND_ALL));
+			}, FOOTBALL_AND_SPORT_AND_ALL));
             questions.Add(new TextQuestion.Question("Which Italian football club did Dennis Law once play for?", new List<QuestionAnswer>() {
 				new QuestionAnswer("Torino", true)
 			}, FOOTBALL_TEAMS_AND_FOOTBALL_AND_SPORT_AND_ALL));
@@ -177,13 +177,13 @@ namespace QuizGameFramework.GameObjects.QuestionSet
 				new QuestionAnswer("Aston Villa", true)
 			}, FOOTBALL_TEAMS_AND_FOOTBALL_AND_SPORT_AND_ALL));
             questions.Add(new TextQuestion.Question("Who scored the infamous \'Hand of God\' goal?", new List<QuestionAnswer>() {
-				new QuestionAnswer("Diego Maradonna", true)
+				new QuestionAnswer("Diego Maradona", true)
 			}, FOOTBALL_PLAYERS_AND_FOOTBALL_AND_SPORT_AND_ALL));
             questions.Add(new TextQuestion.Question("For which club did Scottish professional footballer Danny McGrain play?", new List<QuestionAnswer>() {
 				new QuestionAnswer("Celtic", true)
 			}, FOOTBALL_TEAMS_AND_FOOTBALL_AND_SPORT_AND_ALL));
             questions.Add(new TextQuestion.Question("In 1999, who was voted European Player of the Century?", new List<QuestionAnswer>() {
-				new QuestionAnswer("Johann Cruyffe", true)
+				new QuestionAnswer("Johan Cruyff", true)
 			}, FOOTBALL_PLAYERS_AND_FOOTBALL_AND_SPORT_AND_ALL));
             questions.Add(new TextQuestion.Question("Which football club did English internationals Peter Shilton, John Gregory and Seth Johnson all once play for?", new List<QuestionAnswer>() {
 				new QuestionAnswer("Derby County", true)
@@ -213,13 +213,13 @@ namespace QuizGameFramework.GameObjects.QuestionSet
 				new QuestionAnswer("Ron Atkinson", true)
 			}, FOOTBALL_PLAYERS_AND_FOOTBALL_AND_SPORT_AND_ALL));
             questions.Add(new TextQuestion.Question("Who is the only Scottish player to have been named European Footballer of the Year?", new List<QuestionAnswer>() {
-				new QuestionAnswer("Dennis Law", true)
+				new QuestionAnswer("Denis Law", true)
 			}, FOOTBALL_PLAYERS_AND_FOOTBALL_AND_SPORT_AND_ALL));
             questions.Add(new TextQuestion.Question("How many football World Cups have been won by Brazil?", new List<QuestionAnswer>() {
 				new QuestionAnswer("5", true)
 			}, NUMBERS_AND_FOOTBALL_AND_SPORT_AND_ALL));
             questions.Add(new TextQuestion.Question("Who scored the first goal in the history of the Premier League?", new List<QuestionAnswer>() {
-				new QuestionAnswer("Briane Deane", true)
+				new QuestionAnswer("Brian Deane", true)
 			}, FOOTBALL_PLAYERS_AND_FOOTBALL_AND_SPORT_AND_ALL));
             questions.Add(new TextQuestion.Question("Which football team play at the KC Stadium?", new List<QuestionAnswer>() {
 				new QuestionAnswer("Hull City", true)
@@ -246,7 +246,7 @@ namespace QuizGameFramework.GameObjects.QuestionSet
 				new QuestionAnswer("Crystal Palace", true)
 			}, FOOTBALL_TEAMS_AND_FOOTBALL_AND_SPORT_AND_ALL));
             questions.Add(new TextQuestion.Question("Which German club did Kevin Keegan play for?", new List<QuestionAnswer>() {
-				new QuestionAnswer("Hamburge SV", true)
+				new QuestionAnswer("Hamburger SV", true)
 			}, FOOTBALL_TEAMS_AND_FOOTBALL_AND_SPORT_AND_ALL));
             questions.Add(new TextQuestion.Question("Which club did Sir Alex Ferguson call \'a small club, with a small mentality\' in 2009?", new List<QuestionAnswer>() {
 				new QuestionAnswer("Manchester City", true)

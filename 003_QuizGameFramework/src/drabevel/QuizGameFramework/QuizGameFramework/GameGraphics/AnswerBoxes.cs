@@ -81,6 +81,10 @@ namespace QuizGameFramework.GameGraphics
                         case QuestionFormat.PICTURE_ANSWER_HIGHEST_VALUE:
                         case QuestionFormat.PICTURE_ANSWER_LOWEST_VALUE:
                             SetUpPictureAnswerBoxPicture(QuestionsStore.CurrentQuestion.DisplayedAnswers[answerNum].Answer.Text, QuestionsStore.CurrentQuestion.DisplayedAnswers[answerNum].AnswerValue.Value, answerNum);
+                            if (ShowTextOnPictureAnswer)
+                            {
+                                AnswerBoxes.SetUpPictureAnswerBoxText(QuestionsStore.CurrentQuestion.DisplayedAnswers[answerNum].AnswerValue.Value.ToString(), answerNum);
+                            }
                             break;
                         case QuestionFormat.PICTURE_ANSWER:
                             SetUpPictureAnswerBoxPicture(QuestionsStore.CurrentQuestion.DisplayedAnswers[answerNum].Answer.Text, answerNum);
