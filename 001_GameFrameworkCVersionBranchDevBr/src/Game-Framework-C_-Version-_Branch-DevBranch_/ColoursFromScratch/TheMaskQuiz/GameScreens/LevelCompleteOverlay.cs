@@ -79,6 +79,7 @@ namespace TheMaskQuiz.GameScreens
         public static void RemoveLevelCompleteOverlay()
         {
             SpriteBatchActions.RemoveScreenGraphics(BoxSpriteName);
+            SpriteBatchActionsBackup.RemoveScreenGraphics(BoxSpriteName);
             foreach (String spriteName in BoxTextSpriteNames)
             {
                 SpriteBatchActions.RemoveScreenGraphics(spriteName);

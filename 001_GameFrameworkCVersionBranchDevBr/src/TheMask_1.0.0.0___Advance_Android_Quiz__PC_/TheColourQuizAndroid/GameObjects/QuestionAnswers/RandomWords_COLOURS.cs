@@ -48,14 +48,14 @@ namespace TheColourQuiz.GameObjects.QuestionAnswers
             keyWords.Add("Black");
             keyWords.Add("Gray");
 
-            string returnString = "";
+            string returnString = inputString;
 
             foreach (string keyWord in keyWords)
             {
 
                 if (inputString.Contains(keyWord))
                 {
-                    returnString = inputString.Replace(keyWord, " " + keyWord);
+                    returnString = returnString.Replace(keyWord, " " + keyWord);
                 }
             }
 

@@ -69,11 +69,11 @@ namespace QuizGameFramework.GameObjects.QuestionSet
                 "Gray"
             };
 
-            string outputString = "";
+            string outputString = inputString;
             foreach (String word in wordList)
             {
                 if (inputString.Contains(word))
-                    outputString = inputString.Replace(word, " " + word);
+                    outputString = outputString.Replace(word, " " + word);
             }
 
             if (!String.IsNullOrEmpty(outputString))
