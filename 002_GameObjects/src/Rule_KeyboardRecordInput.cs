@@ -89,13 +89,7 @@ namespace GameObjects.GameRules
                     int removeLength = 1;
                     if (recordedText.Value.EndsWith(recordedText.LineBreakChar, StringComparison.Ordinal))
                     {
-                        for (int i = 1; i < recordedText.LineBreakChar.Length + 1; i++)
-                        {
-                            if (recordedText.Value[recordedText.Value.Length - i] == recordedText.LineBreakChar[recordedText.LineBreakChar.Length - i])
-                            {
-                                removeLength += 1;
-                            }
-                        }
+                        removeLength += recordedText.LineBreakChar.Length;
                     }
 
                     if (recordedText.Value.Length>0)
