@@ -11,7 +11,6 @@ using GameObjects.GameScreens;
 using GameObjects.GameScreens.ScreenTransitions;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using SelriBex.GameObjects.GameScreens;
 using Xunit;
 
 namespace ColourQuiz.Tests

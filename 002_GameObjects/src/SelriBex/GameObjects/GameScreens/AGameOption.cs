@@ -10,7 +10,7 @@ using GameObjects.GameStates;
   
 
 
-namespace SelriBex.GameObjects.GameScreens
+namespace GameObjects.GameScreens
 {
     public class AGameOption
     {

@@ -4,7 +4,7 @@ using GameObjects.GameManager;
 using GameObjects.GameGraphics;
 using GameObjects.GameStates;
 
-namespace SelriBex.GameObjects.GameScreens
+namespace GameObjects.GameScreens
 {
     public class AGameOptionSelection
     {

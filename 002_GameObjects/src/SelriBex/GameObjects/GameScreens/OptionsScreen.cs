@@ -3,7 +3,6 @@ using GameObjects.GameGraphics;
 using GameObjects.GameManager;
 using GameObjects.GameRules;
 using GameObjects.GamePlayers.GamePad;
-using SelriBex.GameObjects.GameScreens;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using System.Linq;
