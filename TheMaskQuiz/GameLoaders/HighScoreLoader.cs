@@ -15,7 +15,6 @@ namespace TheMaskQuiz.GameLoaders
         public static int GetScoreFromFile()
         {
             Dictionary<int, String> wordsAndScores = TextFileLoader.ReadTextFileTo_LineNum_String(ScoreBoardFileName, false);
-            int NumberOfScores = wordsAndScores.Count();
             if (wordsAndScores != null)
             {
                 try

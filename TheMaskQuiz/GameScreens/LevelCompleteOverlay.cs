@@ -39,8 +39,7 @@ namespace TheMaskQuiz.GameScreens
         {
             int startX = Box.Position.Center.X;
             int startY = (Box.Position.Top + 10);
-            Color textColour = color;
-            AddText(TextToDisplay, startX, startY, textColour);
+            AddText(TextToDisplay, startX, startY, color);
         }
 
         public static void AddText(List<String> TextToDisplay, int startX, int startY, Color color)
@@ -69,7 +68,7 @@ namespace TheMaskQuiz.GameScreens
         {
             Box = new GameSprite(BoxSpriteName, TextureStore.GetTexture("OverLayBox"), SharedValues.GetSizedValue(100, 0).X, SharedValues.GetSizedValue(0, 300).Y);
             Box.ModifySpriteSize(SharedValues.GetSizedValue(300, 0).X, SharedValues.GetSizedValue(0, 250).Y, false);
-            Box.ModifyPosition((int)(SharedValues.WindowWidth / 2 - Box.Position.Width/2), (int)(SharedValues.WindowHeight / 2 - Box.Position.Height/2));
+            Box.ModifyPosition(SharedValues.WindowWidth / 2 - Box.Position.Width / 2, SharedValues.WindowHeight / 2 - Box.Position.Height / 2);
             Box.FixedPosition = true;
             Box.Colour = Color.DarkKhaki;
             SpriteBatchActions.AddScreenGraphics(Box);
