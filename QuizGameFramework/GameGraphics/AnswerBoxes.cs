@@ -44,9 +44,7 @@ namespace QuizGameFramework.GameGraphics
 
         public static void SetUp()
         {
-            bool randomSelection = true;
-
-            if (QuestionsStore.CurrentQuestion.RandomAnswerOrder==randomSelection)
+            if (QuestionsStore.CurrentQuestion.RandomAnswerOrder)
             {
                 List<int> rndList = GetRandomOrder(0, QuestionsStore.CurrentQuestion.DisplayedAnswers.Count - 1);
                 
@@ -199,23 +197,23 @@ namespace QuizGameFramework.GameGraphics
             Texts = new List<GameText>();
         }
 
-        static List<int> GetRandomOrder(int p1, int p2)
+        static List<int> GetRandomOrder(int first, int last)
         {
             List<int> rndLst = new List<int>();
-            for (int loop = p1; loop <= p2; loop++)
+            for (int loop = first; loop <= last; loop++)
             {
                 rndLst.Add(loop);
             }
 
             //now randomise them
-            int swaps = p2 * 3;
+            int swaps = last * 3;
             for (int loop = 0; loop < swaps; loop++)
             {
-                int p1Rnd = SharedValues.RandomNumber(0, rndLst.Count);
-                int p2Rnd = SharedValues.RandomNumber(0, rndLst.Count);
-                int hold = rndLst[p1Rnd];
-                rndLst.RemoveAt(p1Rnd);
-                rndLst.Insert(p2Rnd, hold);
+                int fromPosition = SharedValues.RandomNumber(0, rndLst.Count);
+                int toPosition = SharedValues.RandomNumber(0, rndLst.Count);
+                int hold = rndLst[fromPosition];
+                rndLst.RemoveAt(fromPosition);
+                rndLst.Insert(toPosition, hold);
             }
             return rndLst;
         }

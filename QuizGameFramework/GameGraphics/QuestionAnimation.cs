@@ -49,7 +49,7 @@ namespace QuizGameFramework.GameGraphics
             SpriteBatchActions.RemoveScreenGraphics(TextQuestion);
             SpriteBatchActions.RemoveScreenGraphics(Picture);
             GameRuleManager.RemoveBeforeUpdateRule(UpdateAnimationRule);
-            if (Picture != null && Picture!=null && Picture != null)
+            if (Picture != null)
             SpriteBatchActions.RemoveScreenGraphics( Picture);
 
         }

@@ -26,10 +26,9 @@ namespace QuizGameFramework.GameGraphics
         public static void Display()
         {
             SpriteBatchActions.ScreenGraphics.Add(Button);
-            GameSprite buttonSprite = Button as GameSprite;
             List<String> ids = new List<string>();
             ids.Add(Button.GraphicName);
-            GamePlayerTouchBoxes.AddToTouchBoxWithId(buttonSprite, ids);
+            GamePlayerTouchBoxes.AddToTouchBoxWithId(Button, ids);
         }
 
 

@@ -314,7 +314,7 @@ namespace QuizGameFramework.GameManagers
         /// <summary>
         /// Features setup of intro round rule (below)
         /// </summary>
-        private static void SetupIntroduceRouldRule()
+        private static void SetupIntroduceRoundRule()
         {
             QuizGameManager.IntroduceRoundRule = new Rule_IntroduceRound();
         }
@@ -332,7 +332,7 @@ namespace QuizGameFramework.GameManagers
             }
             else
             {
-                SetupIntroduceRouldRule();
+                SetupIntroduceRoundRule();
                 GameRuleManager.AddAfterUpdateRule(IntroduceRoundRule);
             }
         }
@@ -495,14 +495,14 @@ namespace QuizGameFramework.GameManagers
         /// <summary>
         /// Checks the answer and determines the outcome of the question and the overall score.
         /// </summary>
-        /// <param name="p"></param>
-        public static void SubmitAnswer(String p)
+        /// <param name="answer"></param>
+        public static void SubmitAnswer(String answer)
         {
             GameManager.ResetGamePadInput();
             
             QuizGameManager.RemoveTemporaryRules();
 
-            QuizGameManager.LastQuestionResult = QuestionsStore.CurrentQuestion.MakeGuess(p);
+            QuizGameManager.LastQuestionResult = QuestionsStore.CurrentQuestion.MakeGuess(answer);
 
             if (QuizGameManager.LastQuestionResult == true)
             {

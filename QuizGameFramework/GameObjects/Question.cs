@@ -295,13 +295,9 @@ namespace QuizGameFramework.GameObjects
 
         private void GenerateWrongAnswer(List<QuestionTopic> QuestionTopics, bool withPreference, List<string> currentAnswers)
         {
-            bool pref = true;
             if (withPreference)
             {
-                if (withPreference == pref)
-                {
-                    PossibleAnswers.Add(new QuestionAnswer(RandomWords.GetRandomWordsWithPreference(QuestionTopics, 1, true, currentAnswers)[0], false));
-                }
+                PossibleAnswers.Add(new QuestionAnswer(RandomWords.GetRandomWordsWithPreference(QuestionTopics, 1, true, currentAnswers)[0], false));
             }
             else
             {

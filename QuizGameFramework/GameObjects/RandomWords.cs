@@ -176,27 +176,27 @@ namespace QuizGameFramework.GameObjects
         }
 
         // should really be private unless for unit testing
-        public static void AddRandomWords(string p)
+        public static void AddRandomWords(string word)
         {
-            if (!randomWords.Contains(p))
+            if (!randomWords.Contains(word))
             {
-                randomWords.Add(p);
+                randomWords.Add(word);
             }
         }
 
-        public static void AddRandomWords(string p, QuestionTopic topic)
+        public static void AddRandomWords(string word, QuestionTopic topic)
         {
             if (!randomWordsByTopic.Keys.Contains(topic))
             {
                 randomWordsByTopic.Add(topic, new List<string>());
             }
-            if (!randomWordsByTopic[topic].Contains(p))
+            if (!randomWordsByTopic[topic].Contains(word))
             {
-                randomWordsByTopic[topic].Add(p);
+                randomWordsByTopic[topic].Add(word);
             }
-            if (!randomWords.Contains(p))
+            if (!randomWords.Contains(word))
             {
-                randomWords.Add(p);
+                randomWords.Add(word);
             }
         }
     }

@@ -22,11 +22,9 @@ namespace QuizGameFramework.GameRules
 
         public override void Check()
         {
-            List<string> pressedIds = new List<string>();
-
             this.CriteriaMatched = false;
 
-            pressedIds = SharedValues.Players[0].GamePad.GetPressedIds();
+            List<string> pressedIds = SharedValues.Players[0].GamePad.GetPressedIds();
             if (pressedIds != null && pressedIds.Count > 0)
             {
                 foreach(string pressedId in pressedIds)
@@ -35,30 +33,30 @@ namespace QuizGameFramework.GameRules
                     {
                         if (pressedId.Length == QA.Answer.Text.Length && pressedId.Contains(QA.Answer.Text))
                         {
-                            bool incorrect = false;
+                            bool correct = false;
 
                             switch (QuestionsStore.CurrentQuestion.QuestionFormat)
                             {
                                 case QuestionFormat.PICTURE_ANSWER_HIGHEST_VALUE:
                                     if (QA.AnswerValue.Value.CompareTo(QuestionsStore.CurrentQuestion.GetBiggestValueAnswer().AnswerValue.Value) == 0)
                                     {
-                                        incorrect = true;
+                                        correct = true;
                                     }
                                     break;
 
                                 case QuestionFormat.PICTURE_ANSWER_LOWEST_VALUE:
                                     if (QA.AnswerValue.Value.CompareTo(QuestionsStore.CurrentQuestion.GetLowestValueAnswer().AnswerValue.Value) == 0)
                                     {
-                                        incorrect = true;
+                                        correct = true;
                                     }
                                     break;
 
                                 default:
-                                    incorrect = QA.Correct;
+                                    correct = QA.Correct;
                                     break;
                             }
 
-                            if (incorrect)
+                            if (correct)
                             {
                                 SpriteBatchActions.ModifyScreenGraphicColour(pressedId, Color.Green);
                             }

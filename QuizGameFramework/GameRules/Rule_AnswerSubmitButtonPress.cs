@@ -38,11 +38,9 @@ namespace QuizGameFramework.GameRules
 
         public override void Check()
         {
-            List<string> pressedIds = new List<string>();
-
             this.CriteriaMatched = false;
 
-            pressedIds = SharedValues.Players[0].GamePad.GetPressedIds();
+            List<string> pressedIds = SharedValues.Players[0].GamePad.GetPressedIds();
             if (pressedIds != null && pressedIds.Count > 0)
             {
                 foreach (string pressedId in pressedIds)

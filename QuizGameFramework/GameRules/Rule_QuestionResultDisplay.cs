@@ -35,8 +35,7 @@ namespace QuizGameFramework.GameRules
             {
                 if (QuestionResultManager.ResultShownInNewScreen)
                 {
-                    if (this.CriteriaMatched == true)
-                        QuestionResultManager.RemoveQuestionResultSprite();
+                    QuestionResultManager.RemoveQuestionResultSprite();
                 }
                 else
                     QuizGameManager.ClearQuestion();

@@ -6,12 +6,6 @@ namespace QuizGameFramework.GameObjects.QuestionSet
     public static class RetroGamesQuestionsSet1
     {
         public static void AddQuestionsToStore() {
-		    List<QuestionTopic> RetGaming_Easy = new List<QuestionTopic>
-			{
-				QuestionTopic.COMPUTER_GAMES,
-				QuestionTopic.RETRO_GAMES,
-			};
-
             List<QuestionTopic> Football_Easy = new List<QuestionTopic>
             {
                 QuestionTopic.FOOTBALL,

@@ -15,7 +15,6 @@ namespace QuizGameFramework.GameObjects.QuestionSet
         public static void AddQuestionsToStore()
         {
             List<QuestionTopic> Riddles_Topic = new List<QuestionTopic>() { QuestionTopic.RIDDLES, QuestionTopic.ALL };
-            List<QuestionTopic> Riddle_Body_Topic = new List<QuestionTopic>() { QuestionTopic.BODY, QuestionTopic.RIDDLES, QuestionTopic.ALL };
 
             List<Question> rQuestions = new List<Question>();
 

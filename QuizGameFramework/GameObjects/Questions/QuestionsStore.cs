@@ -47,9 +47,9 @@ namespace QuizGameFramework.GameObjects.Questions
             return GetQuestion(qFormat, null);
         }
 
-        public static Question GetQuestion(QuestionTopic qFormat)
+        public static Question GetQuestion(QuestionTopic qTopic)
         {
-            return GetQuestion(null, qFormat);
+            return GetQuestion(null, qTopic);
         }
 
         public static Question GetQuestion(QuestionFormat? qType, QuestionTopic? qTopic)
@@ -135,10 +135,6 @@ namespace QuizGameFramework.GameObjects.Questions
         public static void SetNumberOfDisplayedAnswers(int numAnswers)
         {
             numberOfAnswers = numAnswers;
-
-            foreach (Question question in QuestionList)
-            {
-            }
         }
 
         //Shuffle the order of the list of questions

@@ -25,13 +25,13 @@ namespace QuizGameFramework.GameObjects.TextQuestion
             : base(QuestionFormat.TEXT_QUESTION, topic)
         {
             Text = questionText;
-            foreach (string test in wrongAnswers)
+            foreach (string wrongAnswer in wrongAnswers)
             {
-                GenerateWrongAnswer(test);
+                GenerateWrongAnswer(wrongAnswer);
             }
-            foreach (string test in correctAnswers)
+            foreach (string correctAnswer in correctAnswers)
             {
-                GenerateCorrectAnswer(test);
+                GenerateCorrectAnswer(correctAnswer);
             }
         }
 
@@ -39,13 +39,13 @@ namespace QuizGameFramework.GameObjects.TextQuestion
             : base(QuestionFormat.TEXT_QUESTION, topics)
         {
             Text = questionText;
-            foreach (string test in wrongAnswers)
+            foreach (string wrongAnswer in wrongAnswers)
             {
-                GenerateWrongAnswer(test);
+                GenerateWrongAnswer(wrongAnswer);
             }
-            foreach (string test in correctAnswers)
+            foreach (string correctAnswer in correctAnswers)
             {
-                GenerateCorrectAnswer(test);
+                GenerateCorrectAnswer(correctAnswer);
             }
         }
 

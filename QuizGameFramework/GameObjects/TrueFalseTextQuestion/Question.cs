@@ -32,17 +32,13 @@ namespace QuizGameFramework.GameObjects.TrueFalseTextQuestion
 
         private void SetTrueFalseAnswers(bool answer)
         {
-            bool ans = true;
             MaximumAnswers = 2;
             RandomAnswerOrder = false;
             PossibleAnswers = new List<QuestionAnswer>();
             if (answer)
             {
-                if(answer == ans)
-                {
-                    GenerateCorrectAnswer("TRUE");
-                    GenerateWrongAnswer("FALSE");
-                }
+                GenerateCorrectAnswer("TRUE");
+                GenerateWrongAnswer("FALSE");
             }
             else
             {
