@@ -54,13 +54,11 @@ namespace GameObjects.GameGraphics
         {
             get
             {
-                float rCenterX = ((float)RotationOrigin.X) / 100f;
-                float rFactorX = (float)Position.Width / (float)(SourcePosition.HasValue ? SourcePosition.Value.Width : Texture.Width);
-                float newWidth = ((float)RotationOrigin.X) * rFactorX;
+                float rFactorX = Position.Width / (float)(SourcePosition.HasValue ? SourcePosition.Value.Width : Texture.Width);
+                float newWidth = RotationOrigin.X * rFactorX;
 
-                float rCenterY = ((float)RotationOrigin.Y) / 100f;
-                float rFactorY = (float)Position.Height / (float)(SourcePosition.HasValue ? SourcePosition.Value.Height : Texture.Height);
-                float newHeight = ((float)RotationOrigin.Y) * rFactorY;
+                float rFactorY = Position.Height / (float)(SourcePosition.HasValue ? SourcePosition.Value.Height : Texture.Height);
+                float newHeight = RotationOrigin.Y * rFactorY;
 
 
                 return new Rectangle(Position.X + (int)newWidth, Position.Y + (int)newHeight, Position.Width, Position.Height);
@@ -662,20 +660,20 @@ namespace GameObjects.GameGraphics
                     case RotationOriginOption.ATLAS_HANDLER_CENTER:
                         if (SourcePosition.HasValue)
                         {
-                            return new Vector2((float)(SourcePosition.Value.Width / 2), (float)(SourcePosition.Value.Height / 2));
+                            return new Vector2(SourcePosition.Value.Width / 2, SourcePosition.Value.Height / 2);
                         }
                         else
                         {
-                            return new Vector2((float)(Texture.Width / 2), (float)(Texture.Height / 2));
+                            return new Vector2(Texture.Width / 2, Texture.Height / 2);
                         }
                     case RotationOriginOption.CENTER:
                         if (SourcePosition.HasValue)
                         {
-                            return new Vector2((float)(SourcePosition.Value.Width / 2), (float)(SourcePosition.Value.Height / 2));
+                            return new Vector2(SourcePosition.Value.Width / 2, SourcePosition.Value.Height / 2);
                         }
                         else
                         {
-                            return new Vector2((float)(Texture.Width / 2), (float)(Texture.Height / 2));
+                            return new Vector2(Texture.Width / 2, Texture.Height / 2);
                         }
                     case RotationOriginOption.TOP_LEFT:
                         if (SourcePosition.HasValue)
@@ -689,29 +687,29 @@ namespace GameObjects.GameGraphics
                     case RotationOriginOption.TOP_RIGHT:
                         if (SourcePosition.HasValue)
                         {
-                            return new Vector2((float)SourcePosition.Value.Width, 0);
+                            return new Vector2(SourcePosition.Value.Width, 0);
                         }
                         else
                         {
-                            return new Vector2((float)Texture.Width, 0); // would not be correct where the sprite has a mask and top right is transparancy, would rotate around one pixel
+                            return new Vector2(Texture.Width, 0); // would not be correct where the sprite has a mask and top right is transparancy, would rotate around one pixel
                         }
                     case RotationOriginOption.BOTTOM_LEFT:
                         if (SourcePosition.HasValue)
                         {
-                            return new Vector2(0, (float)SourcePosition.Value.Height);
+                            return new Vector2(0, SourcePosition.Value.Height);
                         }
                         else
                         {
-                            return new Vector2(0, (float)Texture.Height);
+                            return new Vector2(0, Texture.Height);
                         }
                     case RotationOriginOption.BOTTOM_RIGHT:
                         if (SourcePosition.HasValue)
                         {
-                            return new Vector2((float)SourcePosition.Value.Width, (float)SourcePosition.Value.Height);
+                            return new Vector2(SourcePosition.Value.Width, SourcePosition.Value.Height);
                         }
                         else
                         {
-                            return new Vector2((float)Texture.Width, (float)Texture.Height);
+                            return new Vector2(Texture.Width, Texture.Height);
                         }
                     case RotationOriginOption.CUSTOM:
                         return RotationOriginCustom;

@@ -140,12 +140,6 @@ namespace GameObjects.GameGraphics
                     }
                     else
                     {
-                        string fngChar = thisOne.ToString();
-                        if (text.Length > i+1)
-                        {
-                            int btm = text.Length - 1;
-                            string restOfTheString = text.Substring(i, text.Length - btm);
-                        }
                         newText += LineBreakChar + thisOne.ToString();
                         changed = true;
                         count = 1;
@@ -231,7 +225,7 @@ namespace GameObjects.GameGraphics
         {
             GraphicName = text + "_GAMETEXT*";
             this.textValue = text;
-            this.TextPosition = new Vector2((float)posX, (float)posY);
+            this.TextPosition = new Vector2(posX, posY);
             this.TextFont = font;
             this.TextColour = color;
             FixedPosition = fixedPosition;
@@ -241,7 +235,7 @@ namespace GameObjects.GameGraphics
         {
             GraphicName = name;
             this.textValue = text;
-            this.TextPosition = new Vector2((float)posX, (float)posY);
+            this.TextPosition = new Vector2(posX, posY);
             this.TextFont = font;
             this.TextColour = color;
             FixedPosition = fixedPosition;
@@ -253,7 +247,7 @@ namespace GameObjects.GameGraphics
         {
             GraphicName = name;
             this.textValue = text;
-            this.TextPosition = new Vector2((float)posX, (float)posY);
+            this.TextPosition = new Vector2(posX, posY);
             this.TextFont = null;
             this.TextFonts = new List<SpriteFont>();
             foreach (var fnt in fonts)
@@ -268,7 +262,7 @@ namespace GameObjects.GameGraphics
         {
             GraphicName = text + "_GAMETEXT*";
             this.textValue = text;
-            this.TextPosition = new Vector2((float)posX, (float)posY);
+            this.TextPosition = new Vector2(posX, posY);
             this.TextFont = null;
             this.TextFonts = new List<SpriteFont>();
             foreach (var fnt in fonts)

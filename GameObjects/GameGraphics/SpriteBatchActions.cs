@@ -24,7 +24,7 @@ namespace GameObjects.GameGraphics
         public static List<ScreenGraphic> ScreenGraphics {  get { return _screenGraphics; } set { _screenGraphics = value; } }
         public static Dictionary<string, Texture2D> Textures2D { get { return _textures2D; } set { _textures2D = value; } }   
         public static Dictionary<string, SpriteFont> Fonts { get { return _fonts; } set { _fonts = value; } }
-        public static Dictionary<string, SpriteAtlasHandler> SpriteAtalasHandlers { get { return _spriteAtlasHandlers; } set { _spriteAtlasHandlers = value; } }
+        public static Dictionary<string, SpriteAtlasHandler> SpriteAtlasHandlers { get { return _spriteAtlasHandlers; } set { _spriteAtlasHandlers = value; } }
 
         private static Point? camera2D = null;
         public static Point? Camera2D { get { return camera2D; } }
@@ -274,8 +274,6 @@ namespace GameObjects.GameGraphics
                     if (ScreenGraphics[i] != null && ScreenGraphics[i].GraphicName != null && ScreenGraphics[i].GraphicName.Contains(graphicName))
                     {
                         ScreenGraphics.Remove(ScreenGraphics[i]);
-                        cnt--;
-                        i--;
                         return;
                     }
                 }
@@ -510,7 +508,6 @@ namespace GameObjects.GameGraphics
                                             }
                                             if (((GameSprite)g).BoundingBox == true)
                                             {
-                                                Rectangle r = ((GameSprite)g).GetBoundingRectangle();
                                                 Primitives2D.DrawRectangle(((GameSprite)g).GetBoundingRectangle(), Color.Red, 3);
                                             }
                                         }
@@ -547,7 +544,6 @@ namespace GameObjects.GameGraphics
                                             Primitives2D.FillRectangle(fbs.BoxRectangle, fbs.Colour);
                                             if (fbs.BoundingBox == true)
                                             {
-                                                fbs.GetBoundingRectangle();
                                                 Primitives2D.DrawRectangle(fbs.GetBoundingRectangle(), Color.Red, 3);
                                             }
                                         }

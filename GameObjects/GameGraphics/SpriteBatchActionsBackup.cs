@@ -28,7 +28,7 @@ namespace GameObjects.GameGraphics
 
         //Sprite Atlas: to manage atlas textures (allows to use more than one texture)
         static Dictionary<string, SpriteAtlasHandler> _spriteAtlasHandlers;
-        public static Dictionary<string, SpriteAtlasHandler> SpriteAtalasHandlers { get { return _spriteAtlasHandlers; } set { _spriteAtlasHandlers = value; } }
+        public static Dictionary<string, SpriteAtlasHandler> SpriteAtlasHandlers { get { return _spriteAtlasHandlers; } set { _spriteAtlasHandlers = value; } }
 
         //Camera Position - LEAVES NULL IF THE CAMERA IS A NON ISSUE IS THE LEVEL
         static Point? camera2D = null; public static Point? Camera2D { get { return camera2D; } }
@@ -142,14 +142,14 @@ namespace GameObjects.GameGraphics
         public static Point? Get2DCamera() { return camera2D; }
         public static Rectangle DefinePositionOnCamera(Rectangle initialRectangle) {
             if (Camera2D != null) {
-                return new Rectangle(initialRectangle.X - (int)Camera2D.Value.X, initialRectangle.Y - (int)Camera2D.Value.Y, initialRectangle.Width, initialRectangle.Height);
+                return new Rectangle(initialRectangle.X - Camera2D.Value.X, initialRectangle.Y - Camera2D.Value.Y, initialRectangle.Width, initialRectangle.Height);
                 }
             else { return initialRectangle; }
             }
 
         public static Vector2 DefinePositionOnCamera(Vector2 initialVector2) {
             if (Camera2D != null) {
-                return new Vector2(initialVector2.X - (int)Camera2D.Value.X, initialVector2.Y - (int)Camera2D.Value.Y);
+                return new Vector2(initialVector2.X - Camera2D.Value.X, initialVector2.Y - Camera2D.Value.Y);
                 }
             else { return initialVector2; }
             }
@@ -270,7 +270,7 @@ namespace GameObjects.GameGraphics
                                 GameText tempText = (GameText)screenGraphic;
 
                                 if (tempText.Value != null && tempText.TextFont != null) {
-                                    SharedValues.SpriteBatch.DrawString(tempText.TextFont, ((Object)tempText.Value).ToString(), (tempText.FixedPosition ? DefinePositionOnCamera(tempText.TextPosition) : tempText.TextPosition), tempText.TextColour, tempText.Rotation, tempText.Origin, tempText.Scale, tempText.Effects, tempText.LayerDepth);
+                                    SharedValues.SpriteBatch.DrawString(tempText.TextFont, tempText.Value.ToString(), (tempText.FixedPosition ? DefinePositionOnCamera(tempText.TextPosition) : tempText.TextPosition), tempText.TextColour, tempText.Rotation, tempText.Origin, tempText.Scale, tempText.Effects, tempText.LayerDepth);
                                 }
                                 else {
                                     Console.WriteLine("Warning Null TextFont Detected");

@@ -49,8 +49,6 @@ namespace GameObjects.GameLoaders
             try
             {
                 IsolatedStorageFile iso = IsolatedStorageFile.GetUserStoreForApplication();
-                string[] dirItems = iso.GetDirectoryNames();
-                string[] fileItems = iso.GetFileNames();
                 IsolatedStorageFileStream isFS = iso.OpenFile(Filename, FileMode.Open, FileAccess.Read);
                 reading = new StreamReader(isFS);
                 string line;
@@ -63,9 +61,8 @@ namespace GameObjects.GameLoaders
                 
                 reading.Dispose();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string exMessage = ex.Message;
             }
             return textValues;
 
@@ -78,8 +75,6 @@ namespace GameObjects.GameLoaders
             try
             {
                 IsolatedStorageFile iso = IsolatedStorageFile.GetUserStoreForApplication();
-                string[] dirItems = iso.GetDirectoryNames();
-                string[] fileItems = iso.GetFileNames();
                 IsolatedStorageFileStream isFS = iso.OpenFile(Filename, FileMode.Open, FileAccess.Read);
                 reading = new StreamReader(isFS);
                 string line;
@@ -92,9 +87,8 @@ namespace GameObjects.GameLoaders
 
                 reading.Dispose();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string exMessage = ex.Message;
             }
             return textValues;
 
@@ -108,8 +102,6 @@ namespace GameObjects.GameLoaders
             try
             {
                 IsolatedStorageFile iso = IsolatedStorageFile.GetUserStoreForApplication();
-                string[] dirItems = iso.GetDirectoryNames();
-                string[] fileItems = iso.GetFileNames();
                 IsolatedStorageFileStream isFS = iso.OpenFile(Filename, FileMode.Open, FileAccess.Read);
                 reading = new StreamReader(isFS);
 
@@ -124,9 +116,8 @@ namespace GameObjects.GameLoaders
                 
                 reading.Dispose();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string exMessage = ex.Message;
             }
             return textValues;
 
@@ -162,9 +153,8 @@ namespace GameObjects.GameLoaders
                 
                 reading.Dispose();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string exMessage = ex.Message;
             }
             return textValues;
         }

@@ -256,12 +256,12 @@ namespace GameObjects.GameManager
                 return new Point(x,y);
             }
 
-            float tWidth = (float)TargetScreenSize.Width;
-            float tHeight = (float)TargetScreenSize.Height;
+            float tWidth = TargetScreenSize.Width;
+            float tHeight = TargetScreenSize.Height;
 
 
-            int resizedWidth = (int)(((float)x / tWidth)*(float)WindowWidth);
-            int resizedHeight = (int)(((float)y / tHeight) * (float)WindowHeight);
+            int resizedWidth = (int)((x / tWidth)* WindowWidth);
+            int resizedHeight = (int)((y / tHeight) * WindowHeight);
 
             if (x > 0 && resizedWidth == 0)
                 resizedWidth = 1;
@@ -285,14 +285,14 @@ namespace GameObjects.GameManager
                 return new Vector3(x, y, z);
             }
 
-            float tWidth = (float)TargetScreenSize.Width;
-            float tHeight = (float)TargetScreenSize.Height;
-            float tDepth = (float)TargetScreenSize.Height;
+            float tWidth = TargetScreenSize.Width;
+            float tHeight = TargetScreenSize.Height;
+            float tDepth = TargetScreenSize.Height;
 
 
-            int resizedWidth = (int)(((float)x / tWidth) * (float)WindowWidth);
-            int resizedHeight = (int)(((float)y / tHeight) * (float)WindowHeight);
-            int resizedDepth = (int)(((float)z / tDepth) * (float)WindowHeight);
+            int resizedWidth = (int)((x / tWidth) * WindowWidth);
+            int resizedHeight = (int)((y / tHeight) * WindowHeight);
+            int resizedDepth = (int)((z / tDepth) * WindowHeight);
 
             if (x == 1 && resizedWidth == 0)
                 resizedWidth = 1;

@@ -8,8 +8,8 @@ namespace GameObjects.GameRules
         public static List<GameRule> BeforeUpdateRules = new List<GameRule>();
         public static List<GameRule> AfterUpdateRules = new List<GameRule>();
 
-        public static bool RemoveAllBeforeUpateRuleRequested = false;
-        public static bool RemoveAllAfterUpateRuleRequested = false;
+        public static bool RemoveAllBeforeUpdateRuleRequested = false;
+        public static bool RemoveAllAfterUpdateRuleRequested = false;
 
         public static bool OnlyActionAfterUpdateRules = false;
         
@@ -113,7 +113,7 @@ namespace GameObjects.GameRules
                         {
                             if (rule.CriteriaMatched)
                             {
-                                if (!RemoveAllBeforeUpateRuleRequested)
+                                if (!RemoveAllBeforeUpdateRuleRequested)
                                 {
                                     if (rule != null)
                                     {
@@ -138,10 +138,10 @@ namespace GameObjects.GameRules
                             BeforeUpdateRules.Remove(RemoveList[j]);
                         }
                     }
-                    if (RemoveAllBeforeUpateRuleRequested == true)
+                    if (RemoveAllBeforeUpdateRuleRequested == true)
                     {
                         RemoveAllBeforeUpdateRules();
-                        RemoveAllBeforeUpateRuleRequested = false;
+                        RemoveAllBeforeUpdateRuleRequested = false;
                     }
                 }
             }
@@ -158,7 +158,7 @@ namespace GameObjects.GameRules
                     {
                         if (rule.CriteriaMatched)
                         {
-                            if (!RemoveAllAfterUpateRuleRequested)
+                            if (!RemoveAllAfterUpdateRuleRequested)
                             {
                                 rule.Action();
                                 if (rule.RemoveMe == true)
@@ -177,10 +177,10 @@ namespace GameObjects.GameRules
                         AfterUpdateRules.Remove(RemoveList[j]);
                     }
                 }
-                if (RemoveAllAfterUpateRuleRequested)
+                if (RemoveAllAfterUpdateRuleRequested)
                 {
                     RemoveAllAfterUpdateRules();
-                    RemoveAllAfterUpateRuleRequested = false;
+                    RemoveAllAfterUpdateRuleRequested = false;
                 }
             }
         }

@@ -140,7 +140,7 @@ namespace GameObjects.GameRules
         {
             if (CriteriaMatched == true)
             {
-                GameRuleManager.RemoveAllBeforeUpateRuleRequested = true;
+                GameRuleManager.RemoveAllBeforeUpdateRuleRequested = true;
                 GameRuleManager.AddAfterUpdateRule(LevelIsCompleteRule);
                 this.AdditionalActions();
                 this.CriteriaMatched = false;

@@ -37,13 +37,13 @@ namespace GameObjects.GameRules
                         case ScreenGraphicType.Sprite:
                             if (((GameSprite)graphic).FixedPosition == true || viewArea.Intersects(((GameSprite)graphic).Position) == true)
                             {
-                                SpriteBatchActions.AddScreenGraphics((ScreenGraphic)((GameSprite)graphic));
+                                SpriteBatchActions.AddScreenGraphics((GameSprite)graphic);
                             }
                             break;
                         case ScreenGraphicType.Text:
                             if (((GameText)graphic).FixedPosition == true || viewArea.Contains(new Point((int)((GameText)graphic).TextPosition.X, (int)((GameText)graphic).TextPosition.Y)) == true)
                             {
-                                SpriteBatchActions.AddScreenGraphics((ScreenGraphic)((GameText)graphic));
+                                SpriteBatchActions.AddScreenGraphics((GameText)graphic);
                             }
                             break;
                         case ScreenGraphicType.LineSprite:
@@ -56,13 +56,13 @@ namespace GameObjects.GameRules
 
                             if (viewArea.Intersects(new Rectangle(lx1, ly1, lx2 - lx1, ly2 - ly1)) == true)
                             {
-                                SpriteBatchActions.AddScreenGraphics((ScreenGraphic)((GameLineSprite)graphic));
+                                SpriteBatchActions.AddScreenGraphics((GameLineSprite)graphic);
                             }
                             break;
                         case ScreenGraphicType.BoxSprite:
                             if (viewArea.Intersects(((GameBoxSprite)graphic).BoxRectangle) == true)
                             {
-                                SpriteBatchActions.AddScreenGraphics((ScreenGraphic)((GameBoxSprite)graphic));
+                                SpriteBatchActions.AddScreenGraphics((GameBoxSprite)graphic);
                             }
                             break;
                     }

@@ -100,20 +100,14 @@ namespace GameObjects.GameRules
 
                 if (gameItem is IMove2DDirectionItem)
                 {
-                    IMove2DDirectionItem movingGameItem = (IMove2DDirectionItem)gameItem;
                     if (gameItem is IGameSpriteItem)
                     {
                         IGameSpriteItem gameSpriteItem = (IGameSpriteItem)gameItem;
                         GameSprite gameItemSprite = gameSpriteItem.MySprite;
-                        int gameItemX = gameItemSprite.Position.X;
-                        int gameItemY = gameItemSprite.Position.Y;
-
                         if (gameSprite != null)
                         {
                             box = gameSprite.Position;
                         }
-                        int boxX = box.X;
-                        int boxY = box.Y;
 
                         if (Rule_BounceDirectionItem.CheckInBox(box, gameItemSprite.Position))
                         {

@@ -48,12 +48,12 @@ namespace GameObjects.GameRules
 
                             if (Player.PlayerAnimation.MyCurrentMove.MoveStages[Player.PlayerAnimation.MyCurrentMoveStage].StageMoveAmount.X != 0)
                             {
-                                float x = (float)Player.PlayerAnimation.MyCurrentMove.MoveStages[Player.PlayerAnimation.MyCurrentMoveStage].StageMoveAmount.X;
+                                float x = Player.PlayerAnimation.MyCurrentMove.MoveStages[Player.PlayerAnimation.MyCurrentMoveStage].StageMoveAmount.X;
                                 newX = origX + (int)x;
                             }
                             if (Player.PlayerAnimation.MyCurrentMove.MoveStages[Player.PlayerAnimation.MyCurrentMoveStage].StageMoveAmount.Y != 0)
                             {
-                                float y = (float)Player.PlayerAnimation.MyCurrentMove.MoveStages[Player.PlayerAnimation.MyCurrentMoveStage].StageMoveAmount.Y;
+                                float y = Player.PlayerAnimation.MyCurrentMove.MoveStages[Player.PlayerAnimation.MyCurrentMoveStage].StageMoveAmount.Y;
                                 newY = origY + (int)y;
                             }
 

@@ -13,10 +13,7 @@ namespace GameObjects.GameScores
 
         public static void LoadScoreFromFile()
         {
-            bool removeZeros = true;
-            Dictionary<int, string> values = TextFileLoader.ReadTextFileTo_LineNum_String(ScoreBoardFileName, removeZeros);
-
-            int count = values.Count();
+            Dictionary<int, string> values = TextFileLoader.ReadTextFileTo_LineNum_String(ScoreBoardFileName, true);
 
             if (values != null && values.Count > 0)
             {

@@ -157,9 +157,9 @@ namespace GameObjects.GameScreens
             GameRuleManager.AddBeforeUpdateRule(new Rule_ExitWithBackButton());
 
             // Remove Actionbar
-            if (((Android.App.Activity)SharedValues.AndroidGameActivity).ActionBar != null)
+            if (SharedValues.AndroidGameActivity.ActionBar != null)
             {
-                ((Android.App.Activity)SharedValues.AndroidGameActivity).ActionBar.Hide();
+                SharedValues.AndroidGameActivity.ActionBar.Hide();
             }
         }
 

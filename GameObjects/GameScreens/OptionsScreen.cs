@@ -135,8 +135,7 @@ namespace GameObjects.GameScreens
             {
                 GameOptions = new Dictionary<string, AGameOption>();
             }
-            int e = GameOptions.Count;
-            if (e == 0)
+            if (GameOptions.Count == 0)
             {
                 opt.SetPosition(new Point(FirstOption_X, FirstOption_Y));
             }

@@ -53,10 +53,9 @@ namespace GameObjects.GameScreens
         /// <param name="colour"></param>
         public static void AddText(List<string> TextToDisplay, Color colour)
         {
-            var color = colour;
             var textSpacing = SharedValues.GetSizedValue(50).Y;
             var startY = SharedValues.WindowHeight / 4 + textSpacing;
-            AddText(TextToDisplay, SharedValues.WindowWidth / 2, startY, color);
+            AddText(TextToDisplay, SharedValues.WindowWidth / 2, startY, colour);
         }
 
         /// <summary>

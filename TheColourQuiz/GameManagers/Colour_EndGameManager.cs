@@ -17,7 +17,7 @@ namespace TheColourQuiz.GameManagers
                 QuizGameManager.TopScore = QuizGameManager.TotalScore;
             }
 
-            GameRuleManager.RemoveAllBeforeUpateRuleRequested = true;
+            GameRuleManager.RemoveAllBeforeUpdateRuleRequested = true;
             GameRuleManager.AddAfterUpdateRule(new GameRules.Rule_LevelIsComplete(SharedValues.Players[0]));
         }
     }

@@ -220,9 +220,9 @@ namespace GameObjects.GamePlayers.GamePad
 			int windowWidth = SharedValues.WindowWidth;
 			int windowHeight = SharedValues.WindowHeight;
 
-			int padLeftX = (int)( ( windowWidth / 4 ) - ( pad_width / 2 ) );
+			int padLeftX = (windowWidth / 4) - (pad_width / 2);
 
-			int padY_Both = (int)( PadStartY + ( ( PadHeight / 2 ) - ( pad_width / 2 ) ) );
+			int padY_Both = PadStartY + ((PadHeight / 2) - (pad_width / 2));
 
 			if ( padType == GamePadType.LEFT_RIGHT || padType == GamePadType.LEFT_RIGHT_PAD_ONE_BUTTON )
 				padY_Both = windowHeight - ( JoyPad.Position.Height + 5 );
@@ -293,7 +293,7 @@ namespace GameObjects.GamePlayers.GamePad
 			// Y Button Alignment
 			int Y_buttonSize = (int)( pad_width * 0.57 );
 
-			int Y_xStart = (int)( ( ( ( windowWidth / 4 ) * 3 ) - ( Y_buttonSize + Y_buttonSize / 8 ) ) );
+			int Y_xStart = (((windowWidth / 4) * 3) - (Y_buttonSize + Y_buttonSize / 8));
 
 			JoyPadButtonY = new GameSprite( "JoyPadButtonY*", SharedValues.ContentManager.Load<Microsoft.Xna.Framework.Graphics.Texture2D>( "JoypadButton" ), Y_xStart + ( Y_buttonSize - 7 ), PadStartY + PadStartY / 100 * 4 );
 

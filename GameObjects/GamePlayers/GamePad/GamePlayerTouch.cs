@@ -16,11 +16,11 @@ namespace GameObjects.GamePlayers.GamePad
             set { _playerTouchBox = value; }
         }
 
-        public static Dictionary<GamePadButton, List<ButtonAsTriangle>> _playerTouchButtonTraingle = new Dictionary<GamePadButton, List<ButtonAsTriangle>>();
-        public static Dictionary<GamePadButton, List<ButtonAsTriangle>> PlayerTouchButtonTraingle
+        public static Dictionary<GamePadButton, List<ButtonAsTriangle>> _playerTouchButtonTriangle = new Dictionary<GamePadButton, List<ButtonAsTriangle>>();
+        public static Dictionary<GamePadButton, List<ButtonAsTriangle>> PlayerTouchButtonTriangle
         {
-            get { return _playerTouchButtonTraingle; }
-            set { _playerTouchButtonTraingle = value; }
+            get { return _playerTouchButtonTriangle; }
+            set { _playerTouchButtonTriangle = value; }
         }
 
         public static Dictionary<GamePadButton, List<ButtonAsRectangle>> _playerTouchButtonRectangle = new Dictionary<GamePadButton,List<ButtonAsRectangle>>();
@@ -69,7 +69,7 @@ namespace GameObjects.GamePlayers.GamePad
         public static void ClearAllTouchBoxes()
         {
             PlayerTouchButtonRectangle = new Dictionary<GamePadButton, List<ButtonAsRectangle>>();
-            PlayerTouchButtonTraingle = new Dictionary<GamePadButton, List<ButtonAsTriangle>>();
+            PlayerTouchButtonTriangle = new Dictionary<GamePadButton, List<ButtonAsTriangle>>();
             PlayerTouchBox = new Dictionary<GameSprite, List<GamePadButton>>();
             PlayerTouchBoxWithId = new Dictionary<GameSprite, List<string>>();
             PlayerTouchTriangleWithId = new Dictionary<string, List<IDAsTriangle>>();
@@ -86,11 +86,11 @@ namespace GameObjects.GamePlayers.GamePad
         }
         public static void AddButtonAsTriangle(GamePadButton button, Vector3 A, Vector3 B, Vector3 C)
         {
-            if (!PlayerTouchButtonTraingle.Keys.Contains(button))
+            if (!PlayerTouchButtonTriangle.Keys.Contains(button))
             {
-                _playerTouchButtonTraingle.Add(button, new List<ButtonAsTriangle>());
+                _playerTouchButtonTriangle.Add(button, new List<ButtonAsTriangle>());
             }
-            PlayerTouchButtonTraingle[button].Add(new ButtonAsTriangle(button, A, B, C));
+            PlayerTouchButtonTriangle[button].Add(new ButtonAsTriangle(button, A, B, C));
         }
 
         public static void SetTouchBox(GameSprite sprite, List<GamePadButton> buttons)
@@ -189,9 +189,9 @@ namespace GameObjects.GamePlayers.GamePad
 
             Vector3 point = new Vector3((int)x, (int)y, 0);
 
-            foreach (GamePadButton padButton in PlayerTouchButtonTraingle.Keys)
+            foreach (GamePadButton padButton in PlayerTouchButtonTriangle.Keys)
             {
-                foreach (ButtonAsTriangle tri in PlayerTouchButtonTraingle[padButton])
+                foreach (ButtonAsTriangle tri in PlayerTouchButtonTriangle[padButton])
                 {
                     bool other_side = false;
 
@@ -313,9 +313,9 @@ namespace GameObjects.GamePlayers.GamePad
 
         public static void RemoveTouchButtonTriangle(GamePadButton button)
         {
-            if (PlayerTouchButtonTraingle.Keys.Contains(button))
+            if (PlayerTouchButtonTriangle.Keys.Contains(button))
             {
-                PlayerTouchButtonTraingle.Remove(button);
+                PlayerTouchButtonTriangle.Remove(button);
             }
         }
 

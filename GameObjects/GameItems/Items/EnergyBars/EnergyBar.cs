@@ -29,7 +29,7 @@ namespace GameObjects.GameItems.Items.EnergyBars
         public int EnergyPercent { get { return energyPercent; } set { energyPercent = value; if (energyPercent > 100) energyPercent = 100; if (energyPercent < 0) energyPercent = 0; UpdateEnergyBarSprite(); } }
 
         private int FullBarWidth = -1;
-        protected int energyWidth { get { int ret = FrontSpriteHandler.Texture.Width; if (FrontSprite != null) ret = (int)((float)FullBarWidth / 100f * EnergyPercent); return ret; } }
+        protected int energyWidth { get { int ret = FrontSpriteHandler.Texture.Width; if (FrontSprite != null) ret = (int)(FullBarWidth / 100f * EnergyPercent); return ret; } }
 
         private void UpdateEnergyBarSprite()
         {
