@@ -163,8 +163,6 @@ namespace GameObjects.GameGraphics
 
         public static void DrawSpriteBatch() {
 
-            bool _true = true;
-            
             if (GameGraphicDevice.GraphicsDevice != null) {
                 GameGraphicDevice.GraphicsDevice.Clear(GameGraphicDevice.ClearColor); //Clears the draw area: the whole screen and set it's new color 
                 }
@@ -238,7 +236,7 @@ namespace GameObjects.GameGraphics
                             case ScreenGraphicType.Sprite:
                                 if (((GameSprite)screenGraphic).SourcePosition != null) {//If sprite is Atlas
                                     if (((GameSprite)screenGraphic).FixedPosition) {
-                                        if (((GameSprite)screenGraphic).FixedPosition == _true) {
+                                        if (((GameSprite)screenGraphic).FixedPosition) {
                                             SharedValues.SpriteBatch.Draw(((GameSprite)screenGraphic).Texture, DefinePositionOnCamera(((GameSprite)screenGraphic).Position), ((GameSprite)screenGraphic).SourcePosition, ((GameSprite)screenGraphic).Colour);
                                         }
                                     }
@@ -248,7 +246,7 @@ namespace GameObjects.GameGraphics
                                 }
                                 else {
                                     if (((GameSprite)screenGraphic).FixedPosition) {
-                                        if (((GameSprite)screenGraphic).FixedPosition == _true) {
+                                        if (((GameSprite)screenGraphic).FixedPosition) {
                                             SharedValues.SpriteBatch.Draw(((GameSprite)screenGraphic).Texture, DefinePositionOnCamera(((GameSprite)screenGraphic).Position), ((GameSprite)screenGraphic).Colour);
                                         }
                                     }
@@ -257,7 +255,7 @@ namespace GameObjects.GameGraphics
                                     }
                                 }
 
-                            if (((GameSprite)screenGraphic).BoundingBox == _true) {
+                            if (((GameSprite)screenGraphic).BoundingBox) {
 
                                 ((GameSprite)screenGraphic).GetBoundingRectangle();
                                 Primitives2D.DrawRectangle(((GameSprite)screenGraphic).GetBoundingRectangle(), Color.Red, 3);

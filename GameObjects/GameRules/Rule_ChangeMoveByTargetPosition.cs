@@ -33,16 +33,16 @@ namespace GameObjects.GameRules
                 if (Player.PlayerAnimation.MyCurrentMove.ChangeMoveByTargetPosition.Count > 0)
                 {
 
-                    foreach (TargetPosition mymove in Player.PlayerAnimation.MyCurrentMove.ChangeMoveByTargetPosition.Keys)
+                    foreach (TargetPosition targetPosition in Player.PlayerAnimation.MyCurrentMove.ChangeMoveByTargetPosition.Keys)
                     {
-                        switch (mymove)
+                        switch (targetPosition)
                         {
 
                             case TargetPosition.TARGET_IS_ABOVE:
 
                                 if (Player.PlayerGameSprite.MySprite.Position.Bottom > Player.TargetPlayer.PlayerGameSprite.MySprite.Position.Bottom)
                                 {
-                                    targetRequired = mymove;
+                                    targetRequired = targetPosition;
                                     CriteriaMatched = true;
                                     return;
                                 }
@@ -51,7 +51,7 @@ namespace GameObjects.GameRules
                             case TargetPosition.TARGET_IS_BELOW:
                                 if (Player.PlayerGameSprite.MySprite.Position.Bottom < Player.TargetPlayer.PlayerGameSprite.MySprite.Position.Bottom)
                                 {
-                                    targetRequired = mymove;
+                                    targetRequired = targetPosition;
                                     CriteriaMatched = true;
                                     return;
                                 }
@@ -60,7 +60,7 @@ namespace GameObjects.GameRules
                             case TargetPosition.TARGET_IS_LEFT:
                                 if (Player.PlayerGameSprite.MySprite.Position.X > Player.TargetPlayer.PlayerGameSprite.MySprite.Position.X)
                                 {
-                                    targetRequired = mymove;
+                                    targetRequired = targetPosition;
                                     CriteriaMatched = true;
                                     return;
                                 }
@@ -69,7 +69,7 @@ namespace GameObjects.GameRules
                             case TargetPosition.TARGET_IS_RIGHT:
                                 if (Player.PlayerGameSprite.MySprite.Position.X < Player.TargetPlayer.PlayerGameSprite.MySprite.Position.X)
                                 {
-                                    targetRequired = mymove;
+                                    targetRequired = targetPosition;
                                     CriteriaMatched = true;
                                     return;
                                 }
