@@ -4,7 +4,6 @@ using GameObjects.GameGraphics;
 using Microsoft.Xna.Framework;
 using GameObjects;
 using GameObjects.GameManager;
-using GameObjects.GameGraphics;
 using GameObjects.GameStates;
 
   
